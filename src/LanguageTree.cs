@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CutilDotNet.Util;
 using DbInterfaceDotNet;
+using arDotNet.Provider.Cad;
 
 namespace arDotNet
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows;
 using DbInterfaceDotNet;
+using arDotNet.Provider.Cad;
 
 namespace arDotNet
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DbInterfaceDotNet;
+using arDotNet.Provider.Cad;
 
 namespace arDotNet
 {

@@ -1,8 +1,6 @@
 using System;
 
-using CadDataTypes;
 using DbInterfaceDotNet;
-using utilLibDotNet;
 
 namespace arDotNet.Provider.Cad
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using DbInterfaceDotNet;
-using DbInterfaceDotNet.Database;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet.Provider;
 using CutilDotNet.Util;

@@ -1,15 +1,15 @@
-using arDotNet.Capi;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using DbInterfaceDotNet;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet.Provider;
-using ProviderDotNet;
 using System.IO;
 using CutilDotNet.Translation;
 using CutilDotNet.Types;
 using CutilDotNet.Util;
+using arDotNet.Model.Cad;
 
 namespace arDotNet.Provider.Cad
 {

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet.Provider;
-using DbInterfaceDotNet.Type;
 
 namespace arDotNet.Provider.Cad
 {

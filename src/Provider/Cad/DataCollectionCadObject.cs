@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Text;
-using arDotNet.Provider.RmiData.StaticData;
 using arDotNet.Provider.Cad;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet.Provider;

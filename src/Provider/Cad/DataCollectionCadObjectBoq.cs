@@ -1,5 +1,4 @@
 using arDotNet.Provider.Cad;
-using arDotNet.Provider.RmiData.StaticData;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet.Provider;
 

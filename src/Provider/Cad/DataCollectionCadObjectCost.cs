@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using arDotNet.Provider.Cad;
-using arDotNet.Provider.RmiData.StaticData;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet.Provider;
 using System.Text;

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet.Provider;
-using DbInterfaceDotNet.Type;
-using arDotNetAdapter.Ac;
 
 namespace arDotNet.Provider.Cad
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet.Provider;
-using arDotNetAdapter.Ac;
 
 namespace arDotNet.Provider.Cad
 {

@@ -34,8 +34,8 @@ namespace arDotNet.Provider.Cad
         public void DeleteByProjectIdVariantId(Transaction transaction, int projectId, int variantId)
         {
             Delete(transaction,
-                DatabaseHelper.Condition(ProjectId.FullName, DatabaseHelper.Operator.EQ, projectId) + " AND " +
-                DatabaseHelper.Condition(VariantId.FullName, DatabaseHelper.Operator.EQ, variantId));
+                DatabaseHelper.Condition(ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId) + " AND " +
+                DatabaseHelper.Condition(VariantId.FullName, DatabaseHelper.Operator.Equal, variantId));
         }
         /// <summary>
         /// Appends the stored values for one project, variant and attribute to the caller's list. A
@@ -168,8 +168,8 @@ namespace arDotNet.Provider.Cad
         public void DeleteSurrogateIds(Transaction transaction, int projectId, int variantId)
         {
             string where = string.Format("{0} AND {1}",
-                DatabaseHelper.Condition(ProjectId.FullName, DatabaseHelper.Operator.EQ, projectId),
-                DatabaseHelper.Condition(VariantId.FullName, DatabaseHelper.Operator.EQ, variantId));
+                DatabaseHelper.Condition(ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId),
+                DatabaseHelper.Condition(VariantId.FullName, DatabaseHelper.Operator.Equal, variantId));
             Delete(transaction, where);
         }
         #endregion
@@ -298,7 +298,7 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public void DeleteByVariantId(Transaction transaction, int variantId)
         {
-            Delete(transaction, DatabaseHelper.Condition(VariantId.FullName, DatabaseHelper.Operator.EQ, variantId));
+            Delete(transaction, DatabaseHelper.Condition(VariantId.FullName, DatabaseHelper.Operator.Equal, variantId));
         }
         #endregion
     }

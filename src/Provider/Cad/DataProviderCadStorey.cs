@@ -48,7 +48,7 @@ namespace arDotNet.Provider.Cad
 		/// </summary>
 		public void DeleteByBuildingId(Transaction transaction, int buildingId)
 		{
-			this.Delete(transaction, this.DatabaseHelper.Condition(this.BuildingId.FullName, DatabaseHelper.Operator.equal, buildingId));
+			this.Delete(transaction, this.DatabaseHelper.Condition(this.BuildingId.FullName, DatabaseHelper.Operator.Equal, buildingId));
 		}
 		#endregion
 	}

@@ -1,6 +1,6 @@
 using CutilDotNet.Util;
 using DbInterfaceDotNet;
-using DbInterfaceDotNet.Layer.DatabaseConnection;
+using static DbInterfaceDotNet.Layer.DatabaseConnection;
 using System;
 using System.Collections;
 
@@ -743,37 +743,37 @@ namespace arDotNet.Provider.Cad
         /// bare language id, to a default norm. Any language not listed, including the -1
         /// placeholder, gets ENGLISH. Reading LanguageInfo logs a warning before Init.
         /// </summary>
-        public arDotNet.Provider.Cad.Norm.eNorm DefaultNormId()
+        public Norm.eNorm DefaultNormId()
         {
-            arDotNet.Provider.Cad.Norm.eNorm eNormId = arDotNet.Provider.Cad.Norm.eNorm.ENGLISH;
+            Norm.eNorm eNormId = Norm.eNorm.ENGLISH;
             if (this.LanguageInfo.Id == Languages.de.CH.Id || this.LanguageInfo.Id == Languages.de.CH.SystemId || this.LanguageInfo.Id == Languages.de.Id)
-                eNormId = arDotNet.Provider.Cad.Norm.eNorm.SIAD;
+                eNormId = Norm.eNorm.SIAD;
             else if (this.LanguageInfo.Id == Languages.de.AT.Id || this.LanguageInfo.Id == Languages.de.AT.SystemId)
-                eNormId = arDotNet.Provider.Cad.Norm.eNorm.OENORM2011;
+                eNormId = Norm.eNorm.OENORM2011;
             else if (this.LanguageInfo.Id == Languages.de.DE.Id || this.LanguageInfo.Id == Languages.de.DE.SystemId)
-                eNormId = arDotNet.Provider.Cad.Norm.eNorm.DIN2016;
+                eNormId = Norm.eNorm.DIN2016;
             else if (this.LanguageInfo.Id == Languages.en.US.Id || this.LanguageInfo.Id == Languages.en.US.SystemId || this.LanguageInfo.Id == Languages.en.Id)
-                eNormId = arDotNet.Provider.Cad.Norm.eNorm.ENGLISH;
+                eNormId = Norm.eNorm.ENGLISH;
             else if (this.LanguageInfo.Id == Languages.en.UK.Id || this.LanguageInfo.Id == Languages.en.UK.SystemId)
-                eNormId = arDotNet.Provider.Cad.Norm.eNorm.ENGLISH;
+                eNormId = Norm.eNorm.ENGLISH;
             else if (this.LanguageInfo.Id == Languages.en.AU.Id || this.LanguageInfo.Id == Languages.en.AU.SystemId)
-                eNormId = arDotNet.Provider.Cad.Norm.eNorm.ENGLISH;
+                eNormId = Norm.eNorm.ENGLISH;
             else if (this.LanguageInfo.Id == Languages.fr.CH.Id || this.LanguageInfo.Id == Languages.fr.CH.SystemId || this.LanguageInfo.Id == Languages.fr.Id)
-                eNormId = arDotNet.Provider.Cad.Norm.eNorm.SIAF;
+                eNormId = Norm.eNorm.SIAF;
             else if (this.LanguageInfo.Id == Languages.fr.FR.Id || this.LanguageInfo.Id == Languages.fr.FR.SystemId)
-                eNormId = arDotNet.Provider.Cad.Norm.eNorm.FRANCAIS;
+                eNormId = Norm.eNorm.FRANCAIS;
             else if (this.LanguageInfo.Id == Languages.ne.NE.Id || this.LanguageInfo.Id == Languages.ne.NE.SystemId || this.LanguageInfo.Id == Languages.ne.Id)
-                eNormId = arDotNet.Provider.Cad.Norm.eNorm.DIN;
+                eNormId = Norm.eNorm.DIN;
             else if (this.LanguageInfo.Id == Languages.es.ES.Id || this.LanguageInfo.Id == Languages.es.ES.SystemId || this.LanguageInfo.Id == Languages.es.Id)
-                eNormId = arDotNet.Provider.Cad.Norm.eNorm.DIN;
+                eNormId = Norm.eNorm.DIN;
             else if (this.LanguageInfo.Id == Languages.cz.CZ.Id || this.LanguageInfo.Id == Languages.cz.CZ.SystemId || this.LanguageInfo.Id == Languages.cz.Id)
-                eNormId = arDotNet.Provider.Cad.Norm.eNorm.DIN;
+                eNormId = Norm.eNorm.DIN;
             else if (this.LanguageInfo.Id == Languages.gr.GR.Id || this.LanguageInfo.Id == Languages.gr.GR.SystemId || this.LanguageInfo.Id == Languages.gr.Id)
-                eNormId = arDotNet.Provider.Cad.Norm.eNorm.DIN;
+                eNormId = Norm.eNorm.DIN;
             else if (this.LanguageInfo.Id == Languages.ru.RU.Id || this.LanguageInfo.Id == Languages.ru.RU.SystemId || this.LanguageInfo.Id == Languages.ru.Id)
-                eNormId = arDotNet.Provider.Cad.Norm.eNorm.DIN;
+                eNormId = Norm.eNorm.DIN;
             else if (this.LanguageInfo.Id == Languages.pl.PL.Id || this.LanguageInfo.Id == Languages.pl.PL.SystemId)
-                eNormId = arDotNet.Provider.Cad.Norm.eNorm.POLISH;
+                eNormId = Norm.eNorm.POLISH;
             return eNormId;
         }
 
@@ -791,11 +791,11 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public Norm DefaultNormV13()
         {
-            arDotNet.Provider.Cad.Norm.eNorm eNormId = DefaultNormId();
-            if (eNormId == arDotNet.Provider.Cad.Norm.eNorm.OENORM2011)
-                eNormId = arDotNet.Provider.Cad.Norm.eNorm.OENORM;
-            else if (eNormId == arDotNet.Provider.Cad.Norm.eNorm.DIN2016)
-                eNormId = arDotNet.Provider.Cad.Norm.eNorm.DIN;
+            Norm.eNorm eNormId = DefaultNormId();
+            if (eNormId == Norm.eNorm.OENORM2011)
+                eNormId = Norm.eNorm.OENORM;
+            else if (eNormId == Norm.eNorm.DIN2016)
+                eNormId = Norm.eNorm.DIN;
             return this.NormDictionary.Get(eNormId);
         }
 

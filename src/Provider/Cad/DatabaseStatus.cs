@@ -2,6 +2,7 @@ namespace arDotNet.Provider.Cad
 {
     using System;
     using Cutil2dll;
+    using CutilDotNet.Util;
     using DbInterfaceDotNet.Layer;
 
     /// <summary>

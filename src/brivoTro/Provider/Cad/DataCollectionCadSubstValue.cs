@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet.Provider;
 
-namespace brivoTro.Provider.Cad
+namespace arDotNet.Provider.Cad
 {
 /// <summary>
 /// Collection of substitution value rows, keyed by value id and language id; each value id can have

@@ -2,7 +2,7 @@ using System.Text;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet.Provider;
 
-namespace brivoTro.Provider.Cad
+namespace arDotNet.Provider.Cad
 {
 /// <summary>
 /// Produces a single computed row that holds a new surrogate id from the database function

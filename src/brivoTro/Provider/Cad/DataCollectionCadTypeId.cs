@@ -3,7 +3,7 @@ using System.Data;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet.Provider;
 
-namespace brivoTro.Provider.Cad
+namespace arDotNet.Provider.Cad
 {
 public class DataCollectionCadTypeId : DataCollectionTableCad
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet.Provider;
 
-namespace brivoTro.Provider.Cad
+namespace arDotNet.Provider.Cad
 {
 /// <summary>
 /// Value kinds, with each row identified by kind id, norm id and language id.

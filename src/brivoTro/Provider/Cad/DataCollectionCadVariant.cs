@@ -2,7 +2,7 @@ using System.Data;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet.Provider;
 
-namespace brivoTro.Provider.Cad
+namespace arDotNet.Provider.Cad
 {
 /// <summary>
 /// Project variants, with each variant belonging to a project through ProjectId.

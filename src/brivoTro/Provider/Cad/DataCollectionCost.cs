@@ -2,7 +2,7 @@ using System.Data;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet.Provider;
 
-namespace brivoTro.Provider.Cad
+namespace arDotNet.Provider.Cad
 {
 /// <summary>
 /// Cost records, selected by cost id or by the variant they belong to.
