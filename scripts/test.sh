@@ -1,0 +1,22 @@
+#!/usr/bin/env bash
+# The test command: installs what is missing, rebuilds the test databases from sql/, builds every
+# project and runs the xunit tests under Mono. Exits non-zero on a build error or a failed test.
+set -euo pipefail
+. "$(dirname "${BASH_SOURCE[0]}")/setup.sh"
+cd "$ROOT"
+
+setup_all
+rebuild_db ar_test "${CAD_SQL[@]}" "${STD_SQL[@]}"
+rebuild_db ar_legacy "${STD_SQL[@]}" "$ROOT/sql/legacy-seed.sql"
+ensure_db ar "${CAD_SQL[@]}" "${STD_SQL[@]}"
+
+dotnet build stubs/CadHost/CadHost.csproj -nologo -v q
+dotnet build tests/arDotNet.Tests.csproj -nologo -v q
+
+runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
+run=(mono "$runner" tests/bin/Debug/net48/arDotNet.Tests.dll -parallel none -noshadow)
+if [ -z "${DISPLAY:-}" ]; then
+  xvfb-run -a "${run[@]}"
+else
+  "${run[@]}"
+fi
