@@ -1,0 +1,112 @@
+using DbInterfaceDotNet.Provider;
+
+namespace arDotNet.Provider.Cad
+{
+    /// <summary>
+    /// Dataobject class to handle data of the dataprovider class "DataProviderCadObjectAttrTree"
+    /// </summary>
+    public class DataObjectCadObjectAttrTree : arDotNet.Provider.Cad.DataObjectTableCad
+    {
+        #region Fields
+
+        /// <summary>
+        /// Data field "Id". 
+        /// </summary>
+        public readonly DataFieldIntegerId Id;
+
+        /// <summary>
+        /// Data field "ObjectId". 
+        /// </summary>
+        public readonly DataFieldInteger ObjectId;
+
+        /// <summary>
+        /// Data field "ParentId". 
+        /// </summary>
+        public readonly DataFieldInteger ParentId;
+
+        /// <summary>
+        /// Data field "Type". 
+        /// </summary>
+        public readonly DataFieldString Type;
+
+        /// <summary>
+        /// Data field "SubType". 
+        /// </summary>
+        public readonly DataFieldInteger SubType;
+
+        /// <summary>
+        /// Data field "Name". 
+        /// </summary>
+        public readonly DataFieldString Name;
+
+        /// <summary>
+        /// Data field "Value". 
+        /// </summary>
+        public readonly DataFieldString Value;
+
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// Id is the id field; ParentId holds the Id of the parent node.
+        /// </summary>
+        public DataObjectCadObjectAttrTree(
+            DataCollectionCadObjectAttrTree dataCollectionCadObjectAttrTree)
+            : base(dataCollectionCadObjectAttrTree)
+        {
+            // Id data fields
+            this.Id = new DataFieldIntegerId(
+                this, dataCollectionCadObjectAttrTree.DataProviderCadObjectAttrTree.Id);
+
+            // Custom data fields
+            this.ObjectId = new DataFieldInteger(
+                this, dataCollectionCadObjectAttrTree.DataProviderCadObjectAttrTree.ObjectId);
+            this.ParentId = new DataFieldInteger(
+                this, dataCollectionCadObjectAttrTree.DataProviderCadObjectAttrTree.ParentId);
+            this.Type = new DataFieldString(
+                this, dataCollectionCadObjectAttrTree.DataProviderCadObjectAttrTree.Type);
+            this.SubType = new DataFieldInteger(
+                this, dataCollectionCadObjectAttrTree.DataProviderCadObjectAttrTree.SubType);
+            this.Name = new DataFieldString(
+                this, dataCollectionCadObjectAttrTree.DataProviderCadObjectAttrTree.Name);
+            this.Value = new DataFieldString(
+                this, dataCollectionCadObjectAttrTree.DataProviderCadObjectAttrTree.Value);
+
+
+        }
+
+        #endregion
+
+
+        #region Methods
+
+        /// <summary>
+        /// Equal only when the table name and all seven columns match.
+        /// </summary>
+        public override bool IsEqualTo(DataObjectTableCad obj)
+        {
+            // Rejects rows from other tables before the cast below.
+            if (!base.IsEqualTo(obj)) { return false; }
+
+            DataObjectCadObjectAttrTree tmp = obj as DataObjectCadObjectAttrTree;
+            if (tmp == null) { return false; }
+
+            // The id is read through its DataFieldInteger base so only the integer value is
+            // compared.
+            if (((DataFieldInteger)this.Id).Value != ((DataFieldInteger)tmp.Id).Value) { return false; }
+            if (this.ObjectId.Value != tmp.ObjectId.Value) { return false; }
+            if (this.ParentId.Value != tmp.ParentId.Value) { return false; }
+            // String != is ordinal and case-sensitive; null equals null but not an empty string.
+            if (this.Type.Value != tmp.Type.Value) { return false; }
+            if (this.SubType.Value != tmp.SubType.Value) { return false; }
+            if (this.Name.Value != tmp.Name.Value) { return false; }
+            if (this.Value.Value != tmp.Value.Value) { return false; }
+
+            return true;
+        }
+
+        #endregion
+    }
+}
