@@ -1,0 +1,67 @@
+using DbInterfaceDotNet.Provider;
+
+namespace arDotNet.Provider.Cad
+{
+    /// <summary>
+    /// Dataobject class to handle data of the dataprovider class "DataProviderEbkpNormVersion"
+    /// </summary>
+    public class DataObjectEbkpNormVersion : arDotNet.Provider.Cad.DataObjectTableCad
+    {
+        #region Fields
+
+        /// <summary>
+        /// Data field "Version". 
+        /// </summary>
+        public readonly DataFieldInteger Version;
+
+        /// <summary>
+        /// Data field "NormId". 
+        /// </summary>
+        public readonly DataFieldInteger NormId;
+
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// Version is the key; NormId is the cost norm of that catalogue version.
+        /// </summary>
+        public DataObjectEbkpNormVersion(
+            DataCollectionEbkpNormVersion dataCollectionEbkpNormVersion)
+            : base(dataCollectionEbkpNormVersion)
+        {
+            // Custom data fields
+            this.Version = new DataFieldInteger(
+                this, dataCollectionEbkpNormVersion.DataProviderEbkpNormVersion.Version);
+            this.NormId = new DataFieldInteger(
+                this, dataCollectionEbkpNormVersion.DataProviderEbkpNormVersion.NormId);
+
+
+        }
+
+        #endregion
+
+
+        #region Methods
+		
+        /// <summary>
+        /// Equal only when the table name, Version and NormId all match.
+        /// </summary>
+        public override bool IsEqualTo(DataObjectTableCad obj)
+        {
+            // Rejects rows from other tables before the cast below.
+            if (!base.IsEqualTo(obj)) { return false; }
+
+            DataObjectEbkpNormVersion tmp = obj as DataObjectEbkpNormVersion;
+            if (tmp == null) { return false; }
+
+            if (this.Version.Value != tmp.Version.Value) { return false; }
+            if (this.NormId.Value != tmp.NormId.Value) { return false; }
+
+            return true;
+        }
+		
+        #endregion
+    }
+}

@@ -1,0 +1,88 @@
+using DbInterfaceDotNet.Provider;
+
+namespace arDotNet.Provider.Cad
+{
+    /// <summary>
+    /// Dataobject class to handle data of the dataprovider class "DataProviderNorm"
+    /// </summary>
+    public class DataObjectNorm : arDotNet.Provider.Cad.DataObjectTableCad
+    {
+        #region Fields
+
+        /// <summary>
+        /// Data field "NormId". 
+        /// </summary>
+        public readonly DataFieldIntegerId NormId;
+
+        /// <summary>
+        /// Data field "Name". 
+        /// </summary>
+        public readonly DataFieldString Name;
+
+        /// <summary>
+        /// Data field "Description". 
+        /// </summary>
+        public readonly DataFieldString Description;
+
+        /// <summary>
+        /// Data field "LanguageId". 
+        /// </summary>
+        public readonly DataFieldInteger LanguageId;
+
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// NormId is the only id field; together with LanguageId it forms the key.
+        /// </summary>
+        public DataObjectNorm(
+            DataCollectionNorm dataCollectionNorm)
+            : base(dataCollectionNorm)
+        {
+            // Id data fields
+            this.NormId = new DataFieldIntegerId(
+                this, dataCollectionNorm.DataProviderNorm.NormId);
+
+            // Custom data fields
+            this.Name = new DataFieldString(
+                this, dataCollectionNorm.DataProviderNorm.Name);
+            this.Description = new DataFieldString(
+                this, dataCollectionNorm.DataProviderNorm.Description);
+            this.LanguageId = new DataFieldInteger(
+                this, dataCollectionNorm.DataProviderNorm.LanguageId);
+
+
+        }
+
+        #endregion
+
+
+        #region Methods
+		
+        /// <summary>
+        /// Equal only when the table name and all four columns match.
+        /// </summary>
+        public override bool IsEqualTo(DataObjectTableCad obj)
+        {
+            // Rejects rows from other tables before the cast below.
+            if (!base.IsEqualTo(obj)) { return false; }
+
+            DataObjectNorm tmp = obj as DataObjectNorm;
+            if (tmp == null) { return false; }
+
+            // The id is read through its DataFieldInteger base so only the integer value is
+            // compared.
+            if (((DataFieldInteger)this.NormId).Value != ((DataFieldInteger)tmp.NormId).Value) { return false; }
+            // String != is ordinal and case-sensitive; null equals null but not an empty string.
+            if (this.Name.Value != tmp.Name.Value) { return false; }
+            if (this.Description.Value != tmp.Description.Value) { return false; }
+            if (this.LanguageId.Value != tmp.LanguageId.Value) { return false; }
+
+            return true;
+        }
+		
+        #endregion
+    }
+}

@@ -1,0 +1,60 @@
+using DbInterfaceDotNet.Provider;
+
+namespace arDotNet.Provider.Cad
+{
+    /// <summary>
+    /// Dataobject class to handle data of the dataprovider class "DataProviderRoomCode": a room use
+    /// row with its Type.
+    /// </summary>
+    public class DataObjectRoomCode : DataObjectRoomUse
+    {
+        #region Fields
+
+        /// <summary>
+        /// Data field "Type". 
+        /// </summary>
+        public readonly DataFieldInteger Type;
+
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// The room use fields are bound by the base class to the same provider.
+        /// </summary>
+        public DataObjectRoomCode(
+            DataCollectionRoomCode dataCollectionRoomCode)
+            : base(dataCollectionRoomCode)
+        {
+            // Custom data fields
+            this.Type = new DataFieldInteger(
+                this, dataCollectionRoomCode.DataProviderRoomCode.Type);
+
+
+        }
+
+        #endregion
+
+
+        #region Methods
+		
+        /// <summary>
+        /// Equal only when all room use columns and Type match.
+        /// </summary>
+        public override bool IsEqualTo(DataObjectTableCad obj)
+        {
+            // The room use columns are compared by the base class first.
+            if (!base.IsEqualTo(obj)) { return false; }
+
+            DataObjectRoomCode tmp = obj as DataObjectRoomCode;
+            if (tmp == null) { return false; }
+
+            if (this.Type.Value != tmp.Type.Value) { return false; }
+
+            return true;
+        }
+		
+        #endregion
+    }
+}
