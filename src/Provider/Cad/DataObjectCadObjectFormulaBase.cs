@@ -1,0 +1,91 @@
+using DbInterfaceDotNet.Provider;
+
+namespace arDotNet.Provider.Cad
+{
+    /// <summary>
+    /// Dataobject class to handle data of the dataprovider class "DataProviderCadObjectFormulaBase"
+    /// </summary>
+    public class DataObjectCadObjectFormulaBase : arDotNet.Provider.Cad.DataObjectTableCad
+    {
+        #region Fields
+
+        /// <summary>
+        /// Data field "ObjectId". 
+        /// </summary>
+        public readonly DataFieldInteger ObjectId;
+
+        /// <summary>
+        /// Data field "ObjectValueId". 
+        /// </summary>
+        public readonly DataFieldInteger ObjectValueId;
+
+        /// <summary>
+        /// Data field "CraftId". 
+        /// </summary>
+        public readonly DataFieldInteger CraftId;
+
+        /// <summary>
+        /// Data field "Id". 
+        /// </summary>
+        public readonly DataFieldInteger Id;
+
+        /// <summary>
+        /// Data field "Part". 
+        /// </summary>
+        public readonly DataFieldInteger Part;
+
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// The five key columns, all plain integers set by the caller.
+        /// </summary>
+        public DataObjectCadObjectFormulaBase(
+            DataCollectionCadObjectFormulaBase dataCollectionCadObjectFormulaBase)
+            : base(dataCollectionCadObjectFormulaBase)
+        {
+            // Data fields
+            this.ObjectId = new DataFieldInteger(
+                this, dataCollectionCadObjectFormulaBase.DataProviderCadObjectFormulaBase.ObjectId);
+            this.ObjectValueId = new DataFieldInteger(
+                this, dataCollectionCadObjectFormulaBase.DataProviderCadObjectFormulaBase.ObjectValueId);
+            this.CraftId = new DataFieldInteger(
+                this, dataCollectionCadObjectFormulaBase.DataProviderCadObjectFormulaBase.CraftId);
+            this.Id = new DataFieldInteger(
+                this, dataCollectionCadObjectFormulaBase.DataProviderCadObjectFormulaBase.Id);
+            this.Part = new DataFieldInteger(
+                this, dataCollectionCadObjectFormulaBase.DataProviderCadObjectFormulaBase.Part);
+
+
+        }
+
+        #endregion
+
+
+        #region Methods
+		
+        /// <summary>
+        /// Equal only when the table name and all five key columns match.
+        /// </summary>
+        public override bool IsEqualTo(DataObjectTableCad obj)
+        {
+            // Rejects rows from other tables before the cast below.
+            if (!base.IsEqualTo(obj)) { return false; }
+
+            DataObjectCadObjectFormulaBase tmp = obj as DataObjectCadObjectFormulaBase;
+            if (tmp == null) { return false; }
+
+            if (this.ObjectId.Value != tmp.ObjectId.Value) { return false; }
+            if (this.ObjectValueId.Value != tmp.ObjectValueId.Value) { return false; }
+            if (this.CraftId.Value != tmp.CraftId.Value) { return false; }
+            if (this.Id.Value != tmp.Id.Value) { return false; }
+            if (this.Part.Value != tmp.Part.Value) { return false; }
+
+            return true;
+        }
+		
+        #endregion
+    }
+}

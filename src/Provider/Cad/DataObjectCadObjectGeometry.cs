@@ -1,0 +1,77 @@
+using System.Linq;
+using DbInterfaceDotNet.Provider;
+
+namespace arDotNet.Provider.Cad
+{
+    /// <summary>
+    /// Dataobject class to handle data of the dataprovider class "DataProviderCadObjectGeometry"
+    /// </summary>
+    public class DataObjectCadObjectGeometry : arDotNet.Provider.Cad.DataObjectTableCad
+    {
+        #region Fields
+
+        /// <summary>
+        /// Data field "ObjectValueId". 
+        /// </summary>
+        public readonly DataFieldInteger ObjectValueId;
+
+        /// <summary>
+        /// Data field "Geometry". 
+        /// </summary>
+        public readonly DataFieldBinary Geometry;
+
+        /// <summary>
+        /// Data field "GeometrySize". 
+        /// </summary>
+        public readonly DataFieldInteger GeometrySize;
+
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// ObjectValueId is the key and is set by the caller; it is not drawn from the id range.
+        /// </summary>
+        public DataObjectCadObjectGeometry(
+            DataCollectionCadObjectGeometry dataCollectionCadObjectGeometry)
+            : base(dataCollectionCadObjectGeometry)
+        {
+            // Data fields
+            this.ObjectValueId = new DataFieldInteger(
+                this, dataCollectionCadObjectGeometry.DataProviderCadObjectGeometry.ObjectValueId);
+            this.Geometry = new DataFieldBinary(
+                this, dataCollectionCadObjectGeometry.DataProviderCadObjectGeometry.Geometry);
+            this.GeometrySize = new DataFieldInteger(
+                this, dataCollectionCadObjectGeometry.DataProviderCadObjectGeometry.GeometrySize);
+
+
+        }
+
+        #endregion
+
+
+        #region Methods
+		
+        /// <summary>
+        /// Equal only when the table name and all three columns match; the geometry is compared
+        /// byte by byte, with null equal to an empty blob.
+        /// </summary>
+        public override bool IsEqualTo(DataObjectTableCad obj)
+        {
+            // Rejects rows from other tables before the cast below.
+            if (!base.IsEqualTo(obj)) { return false; }
+
+            DataObjectCadObjectGeometry tmp = obj as DataObjectCadObjectGeometry;
+            if (tmp == null) { return false; }
+
+            if (this.ObjectValueId.Value != tmp.ObjectValueId.Value) { return false; }
+            if (this.GeometrySize.Value != tmp.GeometrySize.Value) { return false; }
+            if (!(this.Geometry.Value ?? new byte[0]).SequenceEqual(tmp.Geometry.Value ?? new byte[0])) { return false; }
+
+            return true;
+        }
+		
+        #endregion
+    }
+}
