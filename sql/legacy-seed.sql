@@ -1,0 +1,1 @@
+-- Rows of the legacy standard-values database (DSN-AR) for the converter to copy.

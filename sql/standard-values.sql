@@ -1,0 +1,1 @@
+-- The standard-value tables (ar_*) that the standard-values editor shows and the converter writes.

@@ -1,0 +1,42 @@
+using System;
+using arDotNet.Provider.Cad;
+using DbInterfaceDotNet.Layer;
+using Xunit;
+
+namespace arDotNet.Tests
+{
+    /// <summary>
+    /// The tests' own database (DSN ar_test, rebuilt from sql/ by scripts/test.sh), initialised once
+    /// through AcDatabaseCalc as the CAD program does it.
+    /// </summary>
+    public static class TestDatabase
+    {
+        public const string Dsn = "ar_test";
+        public const string ConnectionString = "DSN=" + Dsn;
+
+        private static AcDatabaseCalc calc;
+        private static int counter;
+
+        public static AcDatabaseCalc Calc
+        {
+            get
+            {
+                if (calc == null)
+                {
+                    globals.DataSourceName = Dsn;
+                    calc = new AcDatabaseCalc();
+                    Assert.True(calc.Init("public", 1, 0, DatabaseConnection.DatabaseType.PostgreSql, ConnectionString, ConnectionString, "de_CH", false));
+                }
+                return calc;
+            }
+        }
+
+        /// <summary>
+        /// A project number no other test uses.
+        /// </summary>
+        public static string UniqueName(string prefix)
+        {
+            return prefix + "-" + (++counter) + "-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+    }
+}
