@@ -11,6 +11,10 @@ PGVERSION=15
 PGPORT=5432
 DBUSER=ar
 DBPASSWORD=ar
+# A checkout that shares this machine with another may set AR_DB_SUFFIX (its databases get that suffix)
+# and ODBCINI (its own DSN file), so that the two runs do not rebuild each other's databases.
+SUFFIX=${AR_DB_SUFFIX:-}
+ODBC_INI_FILE=${ODBCINI:-/etc/odbc.ini}
 
 install_packages() {
   local missing=()
@@ -67,10 +71,10 @@ ensure_db() {
 
 write_dsns() {
   local entry name db
-  : > /etc/odbc.ini.new
-  for entry in "ar:ar" "ar_test:ar_test" "DSN-AR:ar_legacy"; do
+  : > "$ODBC_INI_FILE.new"
+  for entry in "ar:ar$SUFFIX" "ar_test:ar_test$SUFFIX" "DSN-AR:ar_legacy$SUFFIX"; do
     name=${entry%%:*}; db=${entry#*:}
-    cat >> /etc/odbc.ini.new <<INI
+    cat >> "$ODBC_INI_FILE.new" <<INI
 [$name]
 Driver=PostgreSQL Unicode
 Servername=127.0.0.1
@@ -82,7 +86,7 @@ ByteaAsLongVarBinary=1
 
 INI
   done
-  mv /etc/odbc.ini.new /etc/odbc.ini
+  mv "$ODBC_INI_FILE.new" "$ODBC_INI_FILE"
 }
 
 CAD_SQL=("$ROOT/sql/schema.sql" "$ROOT/sql/functions.sql" "$ROOT/sql/seed.sql")

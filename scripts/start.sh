@@ -7,8 +7,8 @@ set -euo pipefail
 cd "$ROOT"
 
 setup_all
-ensure_db ar "${CAD_SQL[@]}" "${STD_SQL[@]}"
-ensure_db ar_legacy "${STD_SQL[@]}" "$ROOT/sql/legacy-seed.sql"
+ensure_db ar$SUFFIX "${CAD_SQL[@]}" "${STD_SQL[@]}"
+ensure_db ar_legacy$SUFFIX "${STD_SQL[@]}" "$ROOT/sql/legacy-seed.sql"
 dotnet build stubs/CadHost/CadHost.csproj -nologo -v q >&2
 
 run=(mono stubs/CadHost/bin/Debug/net48/CadHost.exe "$@")

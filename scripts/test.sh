@@ -6,9 +6,9 @@ set -euo pipefail
 cd "$ROOT"
 
 setup_all
-rebuild_db ar_test "${CAD_SQL[@]}" "${STD_SQL[@]}"
-rebuild_db ar_legacy "${STD_SQL[@]}" "$ROOT/sql/legacy-seed.sql"
-ensure_db ar "${CAD_SQL[@]}" "${STD_SQL[@]}"
+rebuild_db ar_test$SUFFIX "${CAD_SQL[@]}" "${STD_SQL[@]}"
+rebuild_db ar_legacy$SUFFIX "${STD_SQL[@]}" "$ROOT/sql/legacy-seed.sql"
+ensure_db ar$SUFFIX "${CAD_SQL[@]}" "${STD_SQL[@]}"
 
 dotnet build stubs/CadHost/CadHost.csproj -nologo -v q
 dotnet build tests/arDotNet.Tests.csproj -nologo -v q
