@@ -113,6 +113,10 @@ namespace arDotNet.StandardValues {
 					if (!sourceDataSet.HasErrors && sourceDataSet.HasChanges()) {
 						// The command builder derives these commands from the target's SELECT,
 						// which needs a primary key or unique column on the target table.
+						// A matched row holds the source values as its original values too, so the
+						// UPDATE sets every column and finds the target row by its key alone.
+						targetCommandBuilder.SetAllValues = true;
+						targetCommandBuilder.ConflictOption = ConflictOption.OverwriteChanges;
 						targetAdapter.DeleteCommand = targetCommandBuilder.GetDeleteCommand();
 						targetAdapter.InsertCommand = targetCommandBuilder.GetInsertCommand();
 						targetAdapter.UpdateCommand = targetCommandBuilder.GetUpdateCommand();

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using arDotNet;
 using arDotNet.Provider.Cad;
+using arDotNet.StandardValues;
 using DbInterfaceDotNet.Layer;
 
 namespace CadHost
@@ -42,6 +43,9 @@ namespace CadHost
             {
                 case "calc":
                     Model.Calculate(calc, Model.Read(rest[1]), Console.Out);
+                    return 0;
+                case "convert-standard-values":
+                    Console.WriteLine("Rows written: " + new ArStdValuesConverter().ConvertArStandardValues());
                     return 0;
                 default:
                     Console.Error.WriteLine("unknown command " + rest[0]);
