@@ -32,6 +32,17 @@ namespace arDotNet.Tests
         }
 
         /// <summary>
+        /// The integer N that a SELECT ... AS N gives.
+        /// </summary>
+        public static int Count(string sql)
+        {
+            DatabaseQuery query = DB.Get().DatabaseConnection.OpenQuery(sql);
+            bool isNull;
+            Assert.True(query.Read());
+            return query.FieldAsInteger("N", out isNull);
+        }
+
+        /// <summary>
         /// A project number no other test uses.
         /// </summary>
         public static string UniqueName(string prefix)
