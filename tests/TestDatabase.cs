@@ -43,11 +43,32 @@ namespace arDotNet.Tests
         }
 
         /// <summary>
+        /// A new project with one variant, one building and two storeys (EG, OG).
+        /// </summary>
+        public static TestModel NewModel(string prefix)
+        {
+            TestModel model = new TestModel();
+            model.Number = UniqueName(prefix);
+            model.ProjectId = Calc.CheckProjectInDb(model.Number, "Test " + prefix, "");
+            model.VariantId = Calc.GetVariantOfProject(model.ProjectId, "V1", 1);
+            model.BuildingId = Calc.CheckBuildingInDb(model.ProjectId, model.VariantId, "B1", "", 0);
+            model.StoreyId = Calc.CheckStoreyInDb(model.BuildingId, "EG");
+            model.Storey2Id = Calc.CheckStoreyInDb(model.BuildingId, "OG");
+            return model;
+        }
+
+        /// <summary>
         /// A project number no other test uses.
         /// </summary>
         public static string UniqueName(string prefix)
         {
             return prefix + "-" + (++counter) + "-" + Guid.NewGuid().ToString("N").Substring(0, 8);
         }
+    }
+
+    public class TestModel
+    {
+        public string Number;
+        public int ProjectId, VariantId, BuildingId, StoreyId, Storey2Id;
     }
 }

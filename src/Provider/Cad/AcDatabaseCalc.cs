@@ -903,6 +903,7 @@ namespace arDotNet.Provider.Cad
                     coll[0].CalcVersion.Value = calcVersion;
                     coll[0].Save(ta);
                     ta.Commit();
+                    ok = true;
                 }
                 catch (Exception)
                 {
@@ -913,7 +914,6 @@ namespace arDotNet.Provider.Cad
                     throw;
                 }
             }
-            // The result stays false even after a successful update.
             return ok;
         }
 

@@ -51,8 +51,8 @@ namespace arDotNet.Provider.Cad
 
         /// <summary>
         /// Deletes all rows of the table and sets the last-id counters stored under its table name
-        /// back to 0. The id cache is cleared as well, so new ids start again from the reset
-        /// counter.
+        /// back to the start of their key ranges. The id cache is cleared as well, so new ids start
+        /// again from the reset counter.
         /// </summary>
         private void ResetTable(DataProviderTableCad provider)
         {
@@ -72,7 +72,9 @@ namespace arDotNet.Provider.Cad
                 dcLastId.SelectByName(provider.TableName);
                 for (int i = 0; i < dcLastId.Count; i ++)
                 {
-                    dcLastId[i].LastId.Value = 0;
+                    LanguageMode languageMode;
+                    if (LanguageModes.GetLanguageMode(dcLastId[i].RangeId.Value, out languageMode))
+                        dcLastId[i].LastId.Value = languageMode.StartId;
                     dcLastId[i].Save(transaction);
                 }
 
