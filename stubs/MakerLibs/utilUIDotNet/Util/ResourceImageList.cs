@@ -1,0 +1,34 @@
+// Stand-in for the maker's utilUIDotNet library (utilUIDotNet.Util.ResourceImageList): a cache of named
+// images, one per name and size. No images of the maker are here, so each is a blank placeholder bitmap.
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace utilUIDotNet.Util
+{
+    public class ResourceImageList
+    {
+        private readonly List<Image> images = new List<Image>();
+        private readonly Dictionary<string, int> indexByKey = new Dictionary<string, int>();
+
+        /// <summary>Gives the index of the image named <paramref name="resourceBaseName"/> at the size; adds it on first use.</summary>
+        public int AddResource(string resourceBaseName, int size, Color transparency)
+        {
+            string key = resourceBaseName + size;
+            int index;
+            if (!indexByKey.TryGetValue(key, out index))
+            {
+                Bitmap bitmap = new Bitmap(size, size);
+                bitmap.MakeTransparent(transparency);
+                index = images.Count;
+                images.Add(bitmap);
+                indexByKey.Add(key, index);
+            }
+            return index;
+        }
+
+        public Image this[int index]
+        {
+            get { return images[index]; }
+        }
+    }
+}
