@@ -10,17 +10,18 @@ namespace utilUIDotNet.Util
         private readonly List<Image> images = new List<Image>();
         private readonly Dictionary<string, int> indexByKey = new Dictionary<string, int>();
 
-        /// <summary>Gives the index of the image named <paramref name="resourceBaseName"/> at the size; adds it on first use.</summary>
+        /// <summary>
+        /// Gives the index of the image named <paramref name="resourceBaseName"/> at the size; adds it on
+        /// first use. The placeholder is blank, so the transparency colour has nothing to clear.
+        /// </summary>
         public int AddResource(string resourceBaseName, int size, Color transparency)
         {
             string key = resourceBaseName + size;
             int index;
             if (!indexByKey.TryGetValue(key, out index))
             {
-                Bitmap bitmap = new Bitmap(size, size);
-                bitmap.MakeTransparent(transparency);
                 index = images.Count;
-                images.Add(bitmap);
+                images.Add(new Bitmap(size, size));
                 indexByKey.Add(key, index);
             }
             return index;
