@@ -43,6 +43,11 @@ namespace CadHost
                 case "calc":
                     Model.Calculate(calc, Model.Read(rest[1]), Console.Out);
                     return 0;
+                case "dialog":
+                    if (rest.Count >= 2 && SettingsDialogs.Show(rest[1], Console.Out))
+                        return 0;
+                    Console.Error.WriteLine("unknown dialog " + (rest.Count >= 2 ? rest[1] : ""));
+                    return 2;
                 default:
                     Console.Error.WriteLine("unknown command " + rest[0]);
                     return 2;
