@@ -44,6 +44,11 @@ namespace CadHost
                 case "calc":
                     Model.Calculate(calc, Model.Read(rest[1]), Console.Out);
                     return 0;
+                case "dialog":
+                    if (rest.Count >= 2 && SettingsDialogs.Show(rest[1], Console.Out))
+                        return 0;
+                    Console.Error.WriteLine("unknown dialog " + (rest.Count >= 2 ? rest[1] : ""));
+                    return 2;
                 case "convert-standard-values":
                     Console.WriteLine("Rows written: " + new ArStdValuesConverter().ConvertArStandardValues());
                     return 0;
