@@ -56,3 +56,53 @@ INSERT INTO RMI_CAD_ATTRIBUTE_VALUE (ATTRIBUTE_VALUE_ID, ATTRIBUTE_ID, OBJECT_KI
 
 INSERT INTO RMI_CAD_TYPE_ID (TYPE_ID, NAME, DESCRIPTION, OBJECT_KIND_ID) VALUES
     (0, '', '', 0);
+
+-- Host jobs part 2: object and value kinds, their relations, wall materials, crafts and craft options (norm SIAD).
+INSERT INTO RMI_CAD_OBJECT_KIND (OBJECT_KIND_ID, NAME, DESCRIPTION, NORM_ID, LANGUAGE_ID) VALUES
+    (10, 'wall', '', 0, 0),
+    (10, 'Wand', '', 0, 1),
+    (11, 'window', '', 0, 0),
+    (11, 'Fenster', '', 0, 1),
+    (12, 'slab', '', 0, 0),
+    (12, 'Decke', '', 0, 1);
+
+INSERT INTO RMI_CAD_VALUE_KIND (VALUE_KIND_ID, NAME, DESCRIPTION, NORM_ID, LANGUAGE_ID) VALUES
+    (100, 'area', '', 0, 0),
+    (100, 'Fläche', '', 0, 1),
+    (101, 'volume', '', 0, 0),
+    (101, 'Volumen', '', 0, 1);
+
+INSERT INTO RMI_OBJECT_ATTR_SEL (OBJECT_KIND_ID, ATTRIBUTE_ID) VALUES
+    (10, 2),
+    (11, 2);
+
+INSERT INTO RMI_OBJECT_VALUE_SEL (OBJECT_KIND_ID, VALUE_KIND_ID) VALUES
+    (10, 100),
+    (10, 101),
+    (11, 100),
+    (12, 100),
+    (12, 101);
+
+INSERT INTO RMI_CAD_ATTRIBUTE_VALUE (ATTRIBUTE_VALUE_ID, ATTRIBUTE_ID, OBJECT_KIND_ID, NAME, LANGUAGE_ID) VALUES
+    (2, 2, 10, 'concrete', 0),
+    (2, 2, 10, 'Beton', 1),
+    (3, 2, 10, 'brick', 0),
+    (3, 2, 10, 'Ziegel', 1),
+    (3, 2, 10, 'Backstein', 10);
+
+INSERT INTO RMI_CAD_CRAFT (CRAFT_ID, NAME, LANGUAGE_ID, LANGUAGE_STATE) VALUES
+    (1, 'shell', 0, 0),
+    (1, 'Rohbau', 1, 0),
+    (2, 'finishing', 0, 0),
+    (2, 'Ausbau', 1, 0),
+    (3, 'demolition', 0, 0),
+    (3, 'Abbruch', 10, 1);
+
+INSERT INTO RMI_CAD_OPTION (NORM_ID, CRAFT_ID, OBJECT_KIND_ID, VALUE_KIND_ID, VALUE, DELETED) VALUES
+    (3, 1, 10, 100, 1, false),
+    (3, 1, 10, 101, 1, false),
+    (3, 1, 12, 100, 1, false),
+    (3, 1, 12, 101, 0.5, false),
+    (3, 2, 10, 100, 1, false),
+    (3, 2, 11, 100, 1, false),
+    (3, 2, 12, 101, 1, true);

@@ -678,9 +678,14 @@ namespace arDotNet.Provider.Cad
             coll.SelectOptionByCraftId(normId, craftId);
             foreach (DataObjectCadOption elem in coll)
             {
-                // A pair is skipped only if both ids are already present somewhere in the lists,
-                // not necessarily as the same pair, so the three lists stay parallel.
-                if (!objKindList.Contains(elem.ObjectKindId.Value) || !valKindList.Contains(elem.ValueKindId.Value))
+                // A pair is skipped only if the same pair is already in the lists; the three lists
+                // stay parallel.
+                bool listed = false;
+                for (int i = 0; i < objKindList.Count && !listed; ++i)
+                {
+                    listed = objKindList[i] == elem.ObjectKindId.Value && valKindList[i] == elem.ValueKindId.Value;
+                }
+                if (!listed)
                 {
                     objKindList.Add(elem.ObjectKindId.Value);
                     valKindList.Add(elem.ValueKindId.Value);

@@ -43,9 +43,9 @@ namespace arDotNet.Provider.Cad
         }
 
         /// <summary>
-        /// Stores the file as the picture of the object's preview type. The return value is always
-        /// 0, so callers cannot read the new picture id from it. Nothing happens if the path is
-        /// empty, the file does not exist or the object has no preview row.
+        /// Stores the file as the picture of the object's preview type and returns the picture id.
+        /// Nothing happens and 0 is returned if the path is empty, the file does not exist or the
+        /// object has no preview row.
         /// </summary>
         public int SavePicture(int objectId, int objectKindId, string path)
         {
@@ -72,6 +72,7 @@ namespace arDotNet.Provider.Cad
                     // step is not reached and the preview type keeps its old id.
                     UpdatePreviewType(dcObjectPreview[0].PreviewTypeId.Value,
                                       objectKindId, pictureId);
+                    returnValue = pictureId;
                 }
             }
 

@@ -156,9 +156,8 @@ namespace arDotNet.Provider.Cad
             VariantId = new DefinitionFieldInteger(this, "VARIANT_ID");
             ObjectName = new DefinitionFieldString(this, "OBJECT_NAME", 255);
             SurrogateId = new DefinitionFieldInteger(this, "SURROGATE_ID");
-            // Only project and object name form the key, although rows also carry a variant.
-            // DeleteSurrogateIds filters by both project and variant.
             KeyFields(ProjectId);
+            KeyFields(VariantId);
             KeyFields(ObjectName);
         }
         #region CRUD methods for database
