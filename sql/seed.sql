@@ -56,3 +56,59 @@ INSERT INTO RMI_CAD_ATTRIBUTE_VALUE (ATTRIBUTE_VALUE_ID, ATTRIBUTE_ID, OBJECT_KI
 
 INSERT INTO RMI_CAD_TYPE_ID (TYPE_ID, NAME, DESCRIPTION, OBJECT_KIND_ID) VALUES
     (0, '', '', 0);
+
+-- Host jobs part 3: a roof with material attributes, substitution values and rules, rules of kind 1, room uses and codes.
+INSERT INTO RMI_CAD_OBJECT_KIND (OBJECT_KIND_ID, NAME, DESCRIPTION, NORM_ID, LANGUAGE_ID) VALUES
+    (14, 'roof', '', 0, 0);
+
+INSERT INTO RMI_OBJECT_ATTR_SEL (OBJECT_KIND_ID, ATTRIBUTE_ID) VALUES
+    (14, 2),
+    (14, 3),
+    (14, 4),
+    (14, 5);
+
+INSERT INTO RMI_CAD_SUBST_VALUE (VALUE_ID, ATTRIBUTE_ID, VALUE, LANGUAGE_ID, LANGUAGE_STATE) VALUES
+    (1, 2, 'concrete', 0, 0),
+    (1, 2, 'Beton', 1, 0),
+    (2, 2, 'brick masonry', 0, 0),
+    (2, 2, 'Mauerwerk Backstein', 1, 0),
+    (2, 2, 'Backsteinmauerwerk', 10, 0),
+    (3, 2, 'clay tile', 0, 0),
+    (3, 2, 'Tonziegel', 1, 0),
+    (4, 2, 'Backstein', 1, 0),
+    (5, 2, 'Biberschwanz', 10, 0);
+
+INSERT INTO RMI_CAD_SUBST_RULE (VALUE_ID, VALUE_SUBST_ID) VALUES
+    (4, 2),
+    (5, 3);
+
+INSERT INTO RMI_CAD_RULE (RULE_ID, RULE_KIND, LANGUAGE_ID, LANGUAGE_STATE) VALUES
+    (1, 1, 1, 0),
+    (1, 1, 10, 0),
+    (2, 1, 1, 0);
+
+INSERT INTO RMI_CAD_RULE_PARAMETER (RULE_ID, PARAM_NO, PARAM_NAME, PARAM_VALUE, LANGUAGE_ID, LANGUAGE_STATE) VALUES
+    (1, 1, 'subst_rule_id', '1', 1, 0),
+    (1, 2, 'object_kind', 'roof', 1, 0),
+    (1, 1, 'subst_rule_id', '3', 10, 0),
+    (1, 2, 'object_kind', 'roof', 10, 0),
+    (2, 1, 'subst_rule_id', '2', 1, 0),
+    (2, 2, 'object_kind', 'wall', 1, 0);
+
+INSERT INTO RMI_ROOM_USE (CODE, TEXT, NORM_ID, STATE) VALUES
+    ('1', 'Wohnen', 3, 0),
+    ('2', 'Büro', 3, 0),
+    ('3', 'Lager', 3, 1),
+    ('1', 'Residential', 0, 0),
+    ('3', 'Storage', 0, 0),
+    ('4', 'AR#4101#Verkehrsfläche', 0, 0);
+
+INSERT INTO RMI_ROOM_CODE (CODE, TEXT, NORM_ID, STATE, TYPE) VALUES
+    ('1', 'Wohnen und Aufenthalt', 3, 0, 1),
+    ('1.1', 'Wohnräume', 3, 0, 2),
+    ('1.2', 'AR#4111#Gemeinschaftsräume', 3, 0, 2),
+    ('1.3', 'Pausenräume', 3, 1, 2),
+    ('1.1', 'Living rooms', 0, 0, 2),
+    ('1.4', 'Warteräume', 0, 0, 2),
+    ('2', 'Büroarbeit', 3, 0, 1),
+    ('2.1', 'Büroräume', 3, 0, 2);

@@ -1564,10 +1564,8 @@ namespace arDotNet.Provider.Cad
                     {
                         ta.Start();
                         DataObjectCadIfcMapping elem = new DataObjectCadIfcMapping(varCollection);
-                        // The mapping row is written with project and variant 0 while the lookup
-                        // above filters by the given ones.
-                        elem.ProjectId.Value = 0;
-                        elem.VariantId.Value = 0;
+                        elem.ProjectId.Value = projectId;
+                        elem.VariantId.Value = variantId;
                         elem.CadId.Value = newCadId;
                         elem.Guid.Value = guid;
                         elem.Save(ta);

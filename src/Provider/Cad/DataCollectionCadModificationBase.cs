@@ -104,8 +104,8 @@ namespace arDotNet.Provider.Cad
         }
 
         /// <summary>
-        /// Builds raw SQL that returns the rows for cadDbKey with an Id greater than id, across all
-        /// projects and variants.
+        /// Builds raw SQL that returns the rows of the project and variant for cadDbKey with an Id
+        /// greater than id.
         /// </summary>
         public void SelectModifications(int projectId, int variantId, string cadDbKey, int id, int typeFilter, List<int> ignoreDependentIdList)
         {
@@ -113,12 +113,14 @@ namespace arDotNet.Provider.Cad
 
             // The key is quoted by doubling single quotes; a null key becomes an empty string.
             query.AppendFormat(
-                "SELECT * FROM {0} WHERE {1} = '{2}' AND {3} > {4}",
+                "SELECT * FROM {0} WHERE {5} AND {6} AND {1} = '{2}' AND {3} > {4}",
                 dataProviderCadModificationBase.TableName,
                 dataProviderCadModificationBase.CadId.FullName,
                 (cadDbKey ?? string.Empty).Replace("'", "''"),
                 dataProviderCadModificationBase.Id.FullName,
-                id
+                id,
+                DatabaseHelper.Condition(dataProviderCadModificationBase.ProjectId.FullName, DatabaseHelper.Operator.Equal, projectId),
+                DatabaseHelper.Condition(dataProviderCadModificationBase.VariantId.FullName, DatabaseHelper.Operator.Equal, variantId)
                 );
              
             // A typeFilter of zero or less disables the ModType filter.

@@ -15,6 +15,7 @@ namespace arDotNet.Provider.Cad
         private int step = 10;
         private int lastId = 0;
         private int limit = Int32.MinValue;
+        private int rangeId = -1;
 
         public int Step
         {
@@ -77,11 +78,12 @@ namespace arDotNet.Provider.Cad
 
         internal int GetNewKeyForTable(int rangeId)
         {
-            // A new block is fetched on first use or once the last key of the block has been
-            // handed out.
-            if (this.Limit == Int32.MinValue || this.LastId >= this.Limit)
+            // A new block is fetched on first use, once the last key of the block has been
+            // handed out, or when keys of another range than the block's are asked for.
+            if (this.Limit == Int32.MinValue || this.LastId >= this.Limit || this.rangeId != rangeId)
             {
                 this.Limit = GetNewLimitForTable(rangeId);
+                this.rangeId = rangeId;
                 // The block ends at Limit, so it covers Limit-Step+1 through Limit. For example,
                 // Step 10 and Limit 50 give keys 41 to 50.
                 this.LastId = this.Limit - this.Step;
