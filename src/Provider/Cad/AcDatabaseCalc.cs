@@ -680,7 +680,12 @@ namespace arDotNet.Provider.Cad
             {
                 // A pair is skipped only if the same pair is already in the lists; the three lists
                 // stay parallel.
-                if (!Enumerable.Range(0, objKindList.Count).Any(i => objKindList[i] == elem.ObjectKindId.Value && valKindList[i] == elem.ValueKindId.Value))
+                bool listed = false;
+                for (int i = 0; i < objKindList.Count && !listed; ++i)
+                {
+                    listed = objKindList[i] == elem.ObjectKindId.Value && valKindList[i] == elem.ValueKindId.Value;
+                }
+                if (!listed)
                 {
                     objKindList.Add(elem.ObjectKindId.Value);
                     valKindList.Add(elem.ValueKindId.Value);
