@@ -226,21 +226,24 @@ namespace DbInterfaceDotNet.Provider
         }
     }
 
-    public class DataFieldInteger : DataFieldBase
+    /// <summary>
+    /// A value of type T; assigning a different value marks the field changed.
+    /// </summary>
+    public abstract class DataFieldValue<T> : DataFieldBase
     {
-        private int value;
+        private T value;
 
-        public DataFieldInteger(DataObjectTable owner, DefinitionFieldInteger definition)
+        protected DataFieldValue(DataObjectTable owner, DefinitionFieldBase definition)
             : base(owner, definition)
         {
         }
 
-        public int Value
+        public T Value
         {
             get { return this.value; }
             set
             {
-                if (this.value != value)
+                if (!EqualityComparer<T>.Default.Equals(this.value, value))
                 {
                     this.value = value;
                     this.Changed = true;
@@ -255,8 +258,26 @@ namespace DbInterfaceDotNet.Provider
 
         internal override void Load(object value)
         {
+            this.value = this.Convert(value);
+        }
+
+        /// <summary>
+        /// The value of a result column; NULL gives the default.
+        /// </summary>
+        protected abstract T Convert(object value);
+    }
+
+    public class DataFieldInteger : DataFieldValue<int>
+    {
+        public DataFieldInteger(DataObjectTable owner, DefinitionFieldInteger definition)
+            : base(owner, definition)
+        {
+        }
+
+        protected override int Convert(object value)
+        {
             bool isNull;
-            this.value = DbConvert.ToInt32(value, out isNull);
+            return DbConvert.ToInt32(value, out isNull);
         }
     }
 
@@ -312,103 +333,43 @@ namespace DbInterfaceDotNet.Provider
         }
     }
 
-    public class DataFieldDouble : DataFieldBase
+    public class DataFieldDouble : DataFieldValue<double>
     {
-        private double value;
-
         public DataFieldDouble(DataObjectTable owner, DefinitionFieldDouble definition)
             : base(owner, definition)
         {
         }
 
-        public double Value
+        protected override double Convert(object value)
         {
-            get { return this.value; }
-            set
-            {
-                if (!this.value.Equals(value))
-                {
-                    this.value = value;
-                    this.Changed = true;
-                }
-            }
-        }
-
-        internal override object DbValue
-        {
-            get { return this.value; }
-        }
-
-        internal override void Load(object value)
-        {
-            this.value = DbConvert.ToDouble(value);
+            return DbConvert.ToDouble(value);
         }
     }
 
-    public class DataFieldBoolean : DataFieldBase
+    public class DataFieldBoolean : DataFieldValue<bool>
     {
-        private bool value;
-
         public DataFieldBoolean(DataObjectTable owner, DefinitionFieldBoolean definition)
             : base(owner, definition)
         {
         }
 
-        public bool Value
+        protected override bool Convert(object value)
         {
-            get { return this.value; }
-            set
-            {
-                if (this.value != value)
-                {
-                    this.value = value;
-                    this.Changed = true;
-                }
-            }
-        }
-
-        internal override object DbValue
-        {
-            get { return this.value; }
-        }
-
-        internal override void Load(object value)
-        {
-            this.value = DbConvert.ToBoolean(value);
+            return DbConvert.ToBoolean(value);
         }
     }
 
-    public class DataFieldLong : DataFieldBase
+    public class DataFieldLong : DataFieldValue<long>
     {
-        private long value;
-
         public DataFieldLong(DataObjectTable owner, DefinitionFieldLong definition)
             : base(owner, definition)
         {
         }
 
-        public long Value
-        {
-            get { return this.value; }
-            set
-            {
-                if (this.value != value)
-                {
-                    this.value = value;
-                    this.Changed = true;
-                }
-            }
-        }
-
-        internal override object DbValue
-        {
-            get { return this.value; }
-        }
-
-        internal override void Load(object value)
+        protected override long Convert(object value)
         {
             long result;
-            this.value = DbConvert.TryToInt64(value, out result) ? result : 0;
+            return DbConvert.TryToInt64(value, out result) ? result : 0;
         }
     }
 
