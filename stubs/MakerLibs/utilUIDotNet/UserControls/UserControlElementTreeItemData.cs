@@ -1,0 +1,81 @@
+// Stand-in for the maker's utilUIDotNet library (utilUIDotNet.UserControls.UserControlElementTreeItemData):
+// one node of a UserControlElementTree. It holds the caption, the child nodes, the expanded state and the
+// row size, and makes and loads the item control that shows it (GenerateControl, LoadControl; controls are
+// reused by GetControlType).
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace utilUIDotNet.UserControls
+{
+    public class UserControlElementTreeItemData
+    {
+        readonly List<UserControlElementTreeItemData> items = new List<UserControlElementTreeItemData>();
+        bool expanded;
+        Size size = new Size(0, 22);
+
+        public UserControlElementTreeItemData()
+        {
+        }
+
+        // Caption of the row; a "GROUP#id#text" marker shows its text.
+        public string Text { get; set; } = "";
+
+        // Whatever the caller keeps with the node.
+        public object Tag { get; set; }
+
+        public UserControlElementTreeItemData Parent { get; internal set; }
+
+        public IList<UserControlElementTreeItemData> Items { get { return items.AsReadOnly(); } }
+
+        internal List<UserControlElementTreeItemData> ItemList { get { return items; } }
+
+        public UserControlElementTree Tree { get; internal set; }
+
+        public int Level { get { return Parent == null ? 0 : Parent.Level + 1; } }
+
+        public bool Selected { get; internal set; }
+
+        public bool Expanded
+        {
+            get { return expanded; }
+            set
+            {
+                if (expanded == value) return;
+                expanded = value;
+                if (Tree != null) Tree.LayoutItems();
+            }
+        }
+
+        // Height of the row (the width is the tree's).
+        public Size Size
+        {
+            get { return size; }
+            set
+            {
+                if (size == value) return;
+                size = value;
+                if (Tree != null) Tree.LayoutItems();
+            }
+        }
+
+        // The item control showing this node while it is laid out, else null.
+        public UserControlElementItem Control { get; internal set; }
+
+        // Key of the control class; controls of a cleared tree are reused for nodes with the same key.
+        protected internal virtual string GetControlType()
+        {
+            return typeof(UserControlElementItem).Name;
+        }
+
+        protected internal virtual UserControlElementItem GenerateControl()
+        {
+            return new UserControlElementItem();
+        }
+
+        // Shows this node's data in its control.
+        protected internal virtual void LoadControl()
+        {
+            if (Control != null) Control.UpdateControl(new UserControlElementItem.UpdateControlArgs(this, false));
+        }
+    }
+}
