@@ -15,7 +15,8 @@ namespace CadHost
         /// <summary>
         /// CadHost [--dsn NAME] [--language NAME] COMMAND ...
         ///   calc MODELFILE                  write the model into the database and print it back
-        ///   dialog NAME ...                 open one of the add-in's dialogs
+        ///   dialog NAME ...                 open one of the add-in's dialogs (settings dialogs;
+        ///                                   calc-structure PROJECT VARIANT CADKEY; calc-modification PROJECT VARIANT)
         ///   convert-standard-values         copy the standard values from DSN-AR into the database
         /// </summary>
         [STAThread]
@@ -44,7 +45,7 @@ namespace CadHost
                     Model.Calculate(calc, Model.Read(rest[1]), Console.Out);
                     return 0;
                 case "dialog":
-                    if (rest.Count >= 2 && SettingsDialogs.Show(rest[1], Console.Out))
+                    if (rest.Count >= 2 && (SettingsDialogs.Show(rest[1], Console.Out) || AnalysisWindows.Show(calc, rest, Console.Out)))
                         return 0;
                     Console.Error.WriteLine("unknown dialog " + (rest.Count >= 2 ? rest[1] : ""));
                     return 2;

@@ -14,7 +14,6 @@ namespace utilUIDotNet.UserControls
     {
         readonly List<UserControlElementTreeItemData> items = new List<UserControlElementTreeItemData>();
         readonly List<UserControlElementTreeItemData> allItems = new List<UserControlElementTreeItemData>();
-        readonly Dictionary<string, Stack<UserControlElementItem>> unusedControls = new Dictionary<string, Stack<UserControlElementItem>>();
         ContextMenuStrip contextMenuStripElementItem;
         bool updating;
         bool layouting;
@@ -76,21 +75,7 @@ namespace utilUIDotNet.UserControls
         {
             if (parent == null) items.Add(itemData);
             else parent.ItemList.Add(itemData);
-            itemData.Parent = parent;
             SetTree(itemData, this);
-            RebuildAllItemList();
-            LayoutItems();
-        }
-
-        // Removes all nodes; their controls are kept for reuse.
-        public void Clear()
-        {
-            foreach (UserControlElementTreeItemData itemData in allItems)
-            {
-                ReleaseControl(itemData);
-                itemData.Tree = null;
-            }
-            items.Clear();
             RebuildAllItemList();
             LayoutItems();
         }
@@ -173,7 +158,7 @@ namespace utilUIDotNet.UserControls
             UserControlElementItem control = itemData.Control;
             if (control == null)
             {
-                control = TakeControl(itemData);
+                control = itemData.GenerateControl();
                 control.ItemData = itemData;
                 itemData.Control = control;
                 Controls.Add(control);
@@ -191,27 +176,6 @@ namespace utilUIDotNet.UserControls
                 foreach (UserControlElementTreeItemData child in itemData.Items)
                     posY = LayoutItem(child, x + LevelShifting, posY, shown);
             return posY;
-        }
-
-        UserControlElementItem TakeControl(UserControlElementTreeItemData itemData)
-        {
-            Stack<UserControlElementItem> stack;
-            if (unusedControls.TryGetValue(itemData.GetControlType(), out stack) && stack.Count > 0)
-                return stack.Pop();
-            return itemData.GenerateControl();
-        }
-
-        void ReleaseControl(UserControlElementTreeItemData itemData)
-        {
-            UserControlElementItem control = itemData.Control;
-            if (control == null) return;
-            itemData.Control = null;
-            control.ItemData = null;
-            control.Visible = false;
-            Stack<UserControlElementItem> stack;
-            string type = itemData.GetControlType();
-            if (!unusedControls.TryGetValue(type, out stack)) unusedControls[type] = stack = new Stack<UserControlElementItem>();
-            stack.Push(control);
         }
 
         protected override void OnClientSizeChanged(EventArgs e)

@@ -1,7 +1,6 @@
 // Stand-in for the maker's utilUIDotNet library (utilUIDotNet.UserControls.UserControlElementTreeItemData):
 // one node of a UserControlElementTree. It holds the caption, the child nodes, the expanded state and the
-// row size, and makes and loads the item control that shows it (GenerateControl, LoadControl; controls are
-// reused by GetControlType).
+// row size, and makes and loads the item control that shows it (GenerateControl, LoadControl).
 using System.Collections.Generic;
 using System.Drawing;
 
@@ -23,15 +22,11 @@ namespace utilUIDotNet.UserControls
         // Whatever the caller keeps with the node.
         public object Tag { get; set; }
 
-        public UserControlElementTreeItemData Parent { get; internal set; }
-
         public IList<UserControlElementTreeItemData> Items { get { return items.AsReadOnly(); } }
 
         internal List<UserControlElementTreeItemData> ItemList { get { return items; } }
 
         public UserControlElementTree Tree { get; internal set; }
-
-        public int Level { get { return Parent == null ? 0 : Parent.Level + 1; } }
 
         public bool Selected { get; internal set; }
 
@@ -61,7 +56,7 @@ namespace utilUIDotNet.UserControls
         // The item control showing this node while it is laid out, else null.
         public UserControlElementItem Control { get; internal set; }
 
-        // Key of the control class; controls of a cleared tree are reused for nodes with the same key.
+        // Key of the control class that GenerateControl makes.
         protected internal virtual string GetControlType()
         {
             return typeof(UserControlElementItem).Name;

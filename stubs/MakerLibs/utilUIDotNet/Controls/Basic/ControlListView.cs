@@ -35,7 +35,7 @@ namespace utilUIDotNet.Controls.Basic
         }
 
         // Sizes every column to its header, and with ColumnContent also to its widest cell.
-        public void ResizeColumns()
+        void ResizeColumns()
         {
             if (ColumnResizeStyle == ColumnHeaderAutoResizeStyle.None) return;
             foreach (ColumnHeader column in Columns)

@@ -1,0 +1,221 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using arDotNet.Manager;
+using arDotNet.Provider.Cad;
+using CadHost;
+using utilUIDotNet.UserControls;
+using Xunit;
+
+namespace arDotNet.Tests
+{
+    /// <summary>
+    /// The analysis windows as the CAD program fills them from the database (jobs U.6, U.7), through
+    /// the host stand-in's AnalysisWindows. The windows are shown modally; the Shown handler does the
+    /// user's part and closes them.
+    /// </summary>
+    public class AnalysisWindowTests
+    {
+        [Fact]
+        public void CalcStructureShowsTheObjectItsSubObjectsValuesAndFormulas()
+        {
+            AcDatabaseCalc calc = TestDatabase.Calc;
+            TestModel model = TestDatabase.NewModel("U6");
+            int wallId = calc.AddObject("W1", 100, 0, 10, 0, "", "Wand 1", model.StoreyId, 0);
+            int windowId = calc.AddObject("W1.F1", 200, 0, 11, 0, "", "Fenster 1", model.StoreyId, wallId);
+            int valueId = calc.AddObjectValue(wallId, 100, 1, 12.5);
+            calc.AddObjectValueFormula(wallId, valueId, 1, 1, 0, "Wand 1", "5*2.5", 12.5, null);
+            valueId = calc.AddObjectValue(wallId, 101, 1, 3.75);
+            calc.AddObjectValueFormula(wallId, valueId, 1, 1, 0, "Wand 1", "12.5*0.3", 3.75, null);
+            valueId = calc.AddObjectValue(windowId, 100, 1, 1.5);
+            calc.AddObjectValueFormula(windowId, valueId, 1, 1, 0, "Fenster 1", "1.2*1.25", 1.5, null);
+            calc.AddObjectAttribute(wallId, 2, "Beton", 0);
+            calc.CommitObjectData();
+
+            int projectId, variantId;
+            AnalysisWindows.FindVariant(calc, model.Number, "V1", out projectId, out variantId);
+            Assert.Equal(new[] { model.ProjectId, model.VariantId }, new[] { projectId, variantId });
+
+            FormMgrAnalysisAcCalcStructure form = AnalysisWindows.NewCalcStructure(calc, projectId, variantId, "W1");
+            string tabs = null, tree = null, valAttr = null, formulas = null;
+            int shownRows = 0;
+            StringWriter log = new StringWriter();
+            TextWriter error = Console.Error;
+            Console.SetError(log);
+            try
+            {
+                ShowAndClose(form, () =>
+                {
+                    tabs = string.Join(",", form.Controls.Find("tabCad", true)[0].Controls.Cast<Control>().Select(page => page.Text));
+                    // The first item (the hidden root) takes no room; the object and its window are shown.
+                    tree = string.Join(",", VisibleItems(form.Tree));
+                    shownRows = form.Tree.Items[0].Control.Height;
+                    valAttr = Rows(form.ListViewValAttr);
+                    formulas = Rows(form.ListViewFormulas);
+                    ((TabControl)form.Controls.Find("tabCad", true)[0]).SelectedIndex = 1;
+                    Application.DoEvents();
+                    form.ListViewFormulas.Items[0].Selected = true;
+                    form.ListViewFormulas.Items[2].Selected = true;
+                });
+            }
+            finally
+            {
+                Console.SetError(error);
+            }
+
+            Assert.Equal("Werte und Attribute,Formeln", tabs);
+            Assert.Equal(0, shownRows);
+            Assert.Equal("W1: Wand 1,W1.F1: Fenster 1", tree);
+            Assert.Equal("W1: Wertart 100|12.5;W1: Wertart 101|3.75;W1: material|Beton;W1.F1: Wertart 100|1.5", valAttr);
+            Assert.Equal("W1: Wertart 100|Wand 1|12.5|5*2.5;W1: Wertart 101|Wand 1|3.75|12.5*0.3;W1.F1: Wertart 100|Fenster 1|1.5|1.2*1.25", formulas);
+            Assert.Contains("ExecuteCommand :khd-ar 99: acshow highlight_pat_by_formulas", log.ToString());
+            List<string> docuTexts;
+            Assert.Equal(2, form.GetSelectedFormulas(out docuTexts));
+            Assert.Equal(new[] { "Wand 1", "Fenster 1" }, docuTexts);
+        }
+
+        [Fact]
+        public void CalcStructureTreeIndentsCollapsesAndExpands()
+        {
+            AcDatabaseCalc calc = TestDatabase.Calc;
+            TestModel model = TestDatabase.NewModel("U6T");
+            int wallId = calc.AddObject("W1", 100, 0, 10, 0, "", "Wand 1", model.StoreyId, 0);
+            calc.AddObject("W1.F1", 200, 0, 11, 0, "", "Fenster 1", model.StoreyId, wallId);
+            calc.AddObject("W1.F2", 200, 0, 11, 0, "", "Fenster 2", model.StoreyId, wallId);
+            calc.CommitObjectData();
+
+            FormMgrAnalysisAcCalcStructure form = AnalysisWindows.NewCalcStructure(calc, model.ProjectId, model.VariantId, "W1");
+            string collapsed = null, expanded = null;
+            int indentWall = 0, indentWindow = 0;
+            ShowAndClose(form, () =>
+            {
+                UserControlElementTreeItemData wall = form.Tree.Items[0].Items[0];
+                indentWall = wall.Control.Left;
+                indentWindow = wall.Items[0].Control.Left;
+                ToolStrip toolStrip = (ToolStrip)form.Controls.Find("toolStripMgr", true)[0];
+                toolStrip.Items["toolStripButtonCollapseAll"].PerformClick();
+                collapsed = string.Join(",", VisibleItems(form.Tree));
+                toolStrip.Items["toolStripButtonExpandAll"].PerformClick();
+                expanded = string.Join(",", VisibleItems(form.Tree));
+            });
+            Assert.Equal("W1: Wand 1", collapsed);
+            Assert.Equal("W1: Wand 1,W1.F1: Fenster 1,W1.F2: Fenster 2", expanded);
+            Assert.Equal(8, indentWindow - indentWall);
+        }
+
+        [Fact]
+        public void CalcModificationListsTheStoredModifications()
+        {
+            AcDatabaseCalc calc = TestDatabase.Calc;
+            TestModel model = TestDatabase.NewModel("U7");
+            int first = 0, second = 0;
+            calc.SaveModification(model.ProjectId, model.VariantId, ref first, "W1", 2, new byte[] { 1, 2 });
+            calc.SaveModification(model.ProjectId, model.VariantId, ref second, "D1", 3, new byte[] { 3 });
+
+            FormMgrAnalysisAcCalcModification form = AnalysisWindows.NewCalcModification(calc, model.ProjectId, model.VariantId);
+            string items = null;
+            bool menuShown = false;
+            ShowAndClose(form, () =>
+            {
+                items = string.Join(",", VisibleItems(form.Tree));
+                UserControlElementItem control = form.Tree.Items[1].Control;
+                menuShown = control.ContextMenuStrip != null && control.ContextMenuStrip.Items.Count == 3;
+                // The menu's placeholder commands have no handlers: a click reaches the tree and changes nothing.
+                control.ContextMenuStrip.Items[0].PerformClick();
+            });
+            Assert.Equal(first + ": W1 (Typ 2)," + second + ": D1 (Typ 3)", items);
+            Assert.True(menuShown);
+        }
+
+        [Fact]
+        public void ContextMenuCommandsGoToTheSelectedItems()
+        {
+            FormMgrAnalysisAcCalcModification form = new FormMgrAnalysisAcCalcModification();
+            CommandItemData first = new CommandItemData { Text = "A" }, second = new CommandItemData { Text = "B" };
+            form.Tree.AddItem(null, first);
+            form.Tree.AddItem(null, second);
+            List<string> commands = new List<string>();
+            ShowAndClose(form, () =>
+            {
+                // A right click selects the item the menu opens on.
+                typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(second.Control, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 40, 5, 0) });
+                second.Control.ContextMenuStrip.Items[1].PerformClick();
+                commands.AddRange(CommandItem.Commands);
+            });
+            Assert.Equal(new[] { "B: Menu2" }, commands);
+        }
+
+        private class CommandItem : cadUIDotNet.Manager.UserControlElementTreeMgrAnalysisItemBase
+        {
+            public static readonly List<string> Commands = new List<string>();
+
+            public override bool ExecuteToolStripDropDownItem(ToolStripDropDownItem toolStripDropDownItem)
+            {
+                Commands.Add(ItemData.Text + ": " + toolStripDropDownItem.Text);
+                return true;
+            }
+        }
+
+        private class CommandItemData : cadUIDotNet.Manager.UserControlElementTreeMgrAnalysisItemDataBase
+        {
+            protected override string GetControlType() { return typeof(CommandItem).Name; }
+
+            protected override UserControlElementItem GenerateControl() { return new CommandItem(); }
+        }
+
+        /// <summary>
+        /// Shows the window modally; once it is shown, runs the user's part and closes it. A failure in
+        /// the user's part is thrown after the window is closed.
+        /// </summary>
+        private static void ShowAndClose(Form form, Action userPart)
+        {
+            Exception failure = null;
+            form.Shown += (sender, e) =>
+            {
+                try
+                {
+                    Application.DoEvents();
+                    userPart();
+                }
+                catch (Exception exception)
+                {
+                    failure = exception;
+                }
+                form.Close();
+            };
+            form.ShowDialog();
+            if (failure != null)
+                throw new Exception("while the window was shown", failure);
+        }
+
+        private static IEnumerable<string> VisibleItems(UserControlElementTree tree)
+        {
+            List<string> texts = new List<string>();
+            Collect(tree.Items, texts);
+            return texts;
+        }
+
+        private static void Collect(IList<UserControlElementTreeItemData> items, List<string> texts)
+        {
+            foreach (UserControlElementTreeItemData item in items)
+            {
+                if (item.Control == null || !item.Control.Visible) continue;
+                texts.Add(item.Text);
+                Collect(item.Items, texts);
+            }
+            // The hidden root's children are shown although the root itself is not.
+            foreach (UserControlElementTreeItemData item in items)
+                if (item.Control != null && !item.Control.Visible && item.Expanded && item.Control.Height == 0)
+                    Collect(item.Items, texts);
+        }
+
+        private static string Rows(ListView listView)
+        {
+            return string.Join(";", listView.Items.Cast<ListViewItem>().Select(item =>
+                string.Join("|", item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(subItem => subItem.Text))));
+        }
+    }
+}
