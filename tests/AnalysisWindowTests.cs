@@ -67,9 +67,11 @@ namespace arDotNet.Tests
 
             Assert.Equal("Werte und Attribute,Formeln", tabs);
             Assert.Equal(0, shownRows);
-            Assert.Equal("W1: Wand 1,W1.F1: Fenster 1", tree);
-            Assert.Equal("W1: Wertart 100|12.5;W1: Wertart 101|3.75;W1: material|Beton;W1.F1: Wertart 100|1.5", valAttr);
-            Assert.Equal("W1: Wertart 100|Wand 1|12.5|5*2.5;W1: Wertart 101|Wand 1|3.75|12.5*0.3;W1.F1: Wertart 100|Fenster 1|1.5|1.2*1.25", formulas);
+            // The names come from the catalogue (sql/seed.sql).
+            string wall = Kind(calc, 10), window = Kind(calc, 11), area = calc.GetValueKindName(100), volume = calc.GetValueKindName(101);
+            Assert.Equal("W1: Wand 1" + wall + ",W1.F1: Fenster 1" + window, tree);
+            Assert.Equal("W1: " + area + "|12.5;W1: " + volume + "|3.75;W1: " + calc.GetAttributeName(2) + "|Beton;W1.F1: " + area + "|1.5", valAttr);
+            Assert.Equal("W1: " + area + "|Wand 1|12.5|5*2.5;W1: " + volume + "|Wand 1|3.75|12.5*0.3;W1.F1: " + area + "|Fenster 1|1.5|1.2*1.25", formulas);
             Assert.Contains("ExecuteCommand :khd-ar 99: acshow highlight_pat_by_formulas", log.ToString());
             List<string> docuTexts;
             Assert.Equal(2, form.GetSelectedFormulas(out docuTexts));
@@ -100,8 +102,9 @@ namespace arDotNet.Tests
                 toolStrip.Items["toolStripButtonExpandAll"].PerformClick();
                 expanded = string.Join(",", VisibleItems(form.Tree));
             });
-            Assert.Equal("W1: Wand 1", collapsed);
-            Assert.Equal("W1: Wand 1,W1.F1: Fenster 1,W1.F2: Fenster 2", expanded);
+            string wall = Kind(calc, 10), window = Kind(calc, 11);
+            Assert.Equal("W1: Wand 1" + wall, collapsed);
+            Assert.Equal("W1: Wand 1" + wall + ",W1.F1: Fenster 1" + window + ",W1.F2: Fenster 2" + window, expanded);
             Assert.Equal(8, indentWindow - indentWall);
         }
 
@@ -189,6 +192,16 @@ namespace arDotNet.Tests
             form.ShowDialog();
             if (failure != null)
                 throw new Exception("while the window was shown", failure);
+        }
+
+        /// <summary>
+        /// The " (kind name)" the host puts after an object's docu text.
+        /// </summary>
+        private static string Kind(AcDatabaseCalc calc, int objectKindId)
+        {
+            string name = calc.GetObjectKindName(objectKindId);
+            Assert.False(string.IsNullOrEmpty(name));
+            return " (" + name + ")";
         }
 
         private static IEnumerable<string> VisibleItems(UserControlElementTree tree)
