@@ -46,6 +46,11 @@ namespace CadHost
                     Model.Calculate(calc, Model.Read(rest[1]), Console.Out);
                     return 0;
                 case "dialog":
+                    if (rest.Count >= 2 && rest[1] == "standard-values")
+                    {
+                        ShowStandardValues(dsn);
+                        return 0;
+                    }
                     if (rest.Count >= 2 && (SettingsDialogs.Show(rest[1], Console.Out) || AnalysisWindows.Show(calc, rest, Console.Out)))
                         return 0;
                     Console.Error.WriteLine("unknown dialog " + (rest.Count >= 2 ? rest[1] : ""));
@@ -74,6 +79,17 @@ namespace CadHost
             output.WriteLine("Language: " + db.LanguageInfo.Name + " (" + db.LanguageInfo.Id + ")");
             output.WriteLine("Norm: " + (db.Norm == null ? "-" : db.Norm.Name + " (" + db.Norm.Id + ")"));
             return calc;
+        }
+
+        /// <summary>
+        /// Opens the standard-values editor on the database's DSN. Its grids store the user's edits
+        /// themselves; the dialog has no OK button.
+        /// </summary>
+        public static void ShowStandardValues(string dsn)
+        {
+            globals.DataSourceName = dsn;
+            using (FormStandardValue form = new FormStandardValue())
+                form.ShowDialog();
         }
     }
 }
