@@ -109,6 +109,8 @@ namespace utilUIDotNet.UserControls
         // Shows the table column with the given index.
         public void AddColumn(int columnIndex)
         {
+            // An empty room-use table has no columns yet; its grid then shows none.
+            if (columnIndex >= dataTable.Columns.Count) return;
             DataColumn dataColumn = dataTable.Columns[columnIndex];
             DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
             column.Name = dataColumn.ColumnName;
