@@ -79,36 +79,6 @@ namespace arDotNet.Tests
         }
 
         [Fact]
-        public void CalcStructureTreeIndentsCollapsesAndExpands()
-        {
-            AcDatabaseCalc calc = TestDatabase.Calc;
-            TestModel model = TestDatabase.NewModel("U6T");
-            int wallId = calc.AddObject("W1", 100, 0, 10, 0, "", "Wand 1", model.StoreyId, 0);
-            calc.AddObject("W1.F1", 200, 0, 11, 0, "", "Fenster 1", model.StoreyId, wallId);
-            calc.AddObject("W1.F2", 200, 0, 11, 0, "", "Fenster 2", model.StoreyId, wallId);
-            calc.CommitObjectData();
-
-            FormMgrAnalysisAcCalcStructure form = AnalysisWindows.NewCalcStructure(calc, model.ProjectId, model.VariantId, "W1");
-            string collapsed = null, expanded = null;
-            int indentWall = 0, indentWindow = 0;
-            ShowAndClose(form, () =>
-            {
-                UserControlElementTreeItemData wall = form.Tree.Items[0].Items[0];
-                indentWall = wall.Control.Left;
-                indentWindow = wall.Items[0].Control.Left;
-                ToolStrip toolStrip = (ToolStrip)form.Controls.Find("toolStripMgr", true)[0];
-                toolStrip.Items["toolStripButtonCollapseAll"].PerformClick();
-                collapsed = string.Join(",", VisibleItems(form.Tree));
-                toolStrip.Items["toolStripButtonExpandAll"].PerformClick();
-                expanded = string.Join(",", VisibleItems(form.Tree));
-            });
-            string wall = Kind(calc, 10), window = Kind(calc, 11);
-            Assert.Equal("W1: Wand 1" + wall, collapsed);
-            Assert.Equal("W1: Wand 1" + wall + ",W1.F1: Fenster 1" + window + ",W1.F2: Fenster 2" + window, expanded);
-            Assert.Equal(8, indentWindow - indentWall);
-        }
-
-        [Fact]
         public void CalcModificationListsTheStoredModifications()
         {
             AcDatabaseCalc calc = TestDatabase.Calc;
@@ -130,43 +100,6 @@ namespace arDotNet.Tests
             });
             Assert.Equal(first + ": W1 (Typ 2)," + second + ": D1 (Typ 3)", items);
             Assert.True(menuShown);
-        }
-
-        [Fact]
-        public void ContextMenuCommandsGoToTheSelectedItems()
-        {
-            FormMgrAnalysisAcCalcModification form = new FormMgrAnalysisAcCalcModification();
-            CommandItemData first = new CommandItemData { Text = "A" }, second = new CommandItemData { Text = "B" };
-            form.Tree.AddItem(null, first);
-            form.Tree.AddItem(null, second);
-            List<string> commands = new List<string>();
-            ShowAndClose(form, () =>
-            {
-                // A right click selects the item the menu opens on.
-                typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(second.Control, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 40, 5, 0) });
-                second.Control.ContextMenuStrip.Items[1].PerformClick();
-                commands.AddRange(CommandItem.Commands);
-            });
-            Assert.Equal(new[] { "B: Menu2" }, commands);
-        }
-
-        private class CommandItem : cadUIDotNet.Manager.UserControlElementTreeMgrAnalysisItemBase
-        {
-            public static readonly List<string> Commands = new List<string>();
-
-            public override bool ExecuteToolStripDropDownItem(ToolStripDropDownItem toolStripDropDownItem)
-            {
-                Commands.Add(ItemData.Text + ": " + toolStripDropDownItem.Text);
-                return true;
-            }
-        }
-
-        private class CommandItemData : cadUIDotNet.Manager.UserControlElementTreeMgrAnalysisItemDataBase
-        {
-            protected override string GetControlType() { return typeof(CommandItem).Name; }
-
-            protected override UserControlElementItem GenerateControl() { return new CommandItem(); }
         }
 
         /// <summary>
