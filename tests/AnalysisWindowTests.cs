@@ -46,7 +46,7 @@ namespace arDotNet.Tests
             Console.SetError(log);
             try
             {
-                ShowAndClose(form, () =>
+                ModalForm.Show(form, () =>
                 {
                     tabs = string.Join(",", form.Controls.Find("tabCad", true)[0].Controls.Cast<Control>().Select(page => page.Text));
                     // The first item (the hidden root) takes no room; the object and its window are shown.
@@ -90,7 +90,7 @@ namespace arDotNet.Tests
             FormMgrAnalysisAcCalcModification form = AnalysisWindows.NewCalcModification(calc, model.ProjectId, model.VariantId);
             string items = null;
             bool menuShown = false;
-            ShowAndClose(form, () =>
+            ModalForm.Show(form, () =>
             {
                 items = string.Join(",", VisibleItems(form.Tree));
                 UserControlElementItem control = form.Tree.Items[1].Control;
@@ -100,31 +100,6 @@ namespace arDotNet.Tests
             });
             Assert.Equal(first + ": W1 (Typ 2)," + second + ": D1 (Typ 3)", items);
             Assert.True(menuShown);
-        }
-
-        /// <summary>
-        /// Shows the window modally; once it is shown, runs the user's part and closes it. A failure in
-        /// the user's part is thrown after the window is closed.
-        /// </summary>
-        private static void ShowAndClose(Form form, Action userPart)
-        {
-            Exception failure = null;
-            form.Shown += (sender, e) =>
-            {
-                try
-                {
-                    Application.DoEvents();
-                    userPart();
-                }
-                catch (Exception exception)
-                {
-                    failure = exception;
-                }
-                form.Close();
-            };
-            form.ShowDialog();
-            if (failure != null)
-                throw new Exception("while the window was shown", failure);
         }
 
         /// <summary>

@@ -171,28 +171,15 @@ namespace arDotNet.Tests
         }
 
         /// <summary>
-        /// Shows the dialog modally; once it is shown, runs the user's part and presses OK. A failure in
-        /// the user's part closes the dialog and is thrown after it.
+        /// Shows the dialog; once it is shown, runs the user's part and presses OK.
         /// </summary>
         private static void ShowAndPressOk(Form form, string okButtonName, Action userPart)
         {
-            Exception failure = null;
-            form.Shown += (sender, e) =>
+            ModalForm.Show(form, () =>
             {
-                try
-                {
-                    userPart();
-                    ((Button)form.Controls.Find(okButtonName, true)[0]).PerformClick();
-                }
-                catch (Exception exception)
-                {
-                    failure = exception;
-                    form.Close();
-                }
-            };
-            form.ShowDialog();
-            if (failure != null)
-                throw new Exception("while the dialog was shown", failure);
+                userPart();
+                ((Button)form.Controls.Find(okButtonName, true)[0]).PerformClick();
+            });
         }
 
         private static T Find<T>(Form form, string panelName, string controlName) where T : Control

@@ -174,31 +174,13 @@ namespace arDotNet.Tests
         }
 
         /// <summary>
-        /// Shows the dialog modally; once it is shown, runs the user's part and closes it. A failure in
-        /// the user's part is thrown after the dialog has closed.
+        /// Shows the dialog on the test database and runs the user's part in it.
         /// </summary>
         private static void ShowAndClose(Action<FormStandardValue> userPart)
         {
             Assert.NotNull(TestDatabase.Calc);
-            Exception failure = null;
             using (FormStandardValue form = new FormStandardValue())
-            {
-                form.Shown += (sender, e) =>
-                {
-                    try
-                    {
-                        userPart(form);
-                    }
-                    catch (Exception exception)
-                    {
-                        failure = exception;
-                    }
-                    form.Close();
-                };
-                form.ShowDialog();
-            }
-            if (failure != null)
-                throw new Exception("while the dialog was shown", failure);
+                ModalForm.Show(form, () => userPart(form));
         }
 
         /// <summary>
