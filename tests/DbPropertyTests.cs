@@ -28,6 +28,17 @@ namespace arDotNet.Tests
         }
 
         [Fact]
+        public void DeletingAMissingPropertyKeepsLaterWrites()
+        {
+            AcDatabaseCalc calc = TestDatabase.Calc;
+
+            DB.Get().DeleteDbProperty("NO_SUCH_NAME");
+            calc.SetDbPreviewVersion(12);
+
+            Assert.Equal(1, TestDatabase.Count("SELECT COUNT(*) AS N FROM RMI_CAD_DB_PROPERTY WHERE NAME = ? AND VALUE = ?", "PREVIEW_VERSION", 12));
+        }
+
+        [Fact]
         public void SettingADuplicatedNameLeavesOneRow()
         {
             AcDatabaseCalc calc = TestDatabase.Calc;

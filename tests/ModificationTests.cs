@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using arDotNet.Provider.Cad;
-using DbInterfaceDotNet.Layer;
 using Xunit;
 
 namespace arDotNet.Tests
@@ -145,13 +144,46 @@ namespace arDotNet.Tests
 
             int given = calc.GetNewModificationId(projectId, variantId, 0) + 1000;
             Assert.Equal(given, calc.GetNewModificationId(projectId, variantId, given));
-            Assert.True(calc.GetNewModificationId(projectId, variantId, -5) > 0);
+            // A negative id asks for a new key, which follows the given one.
+            Assert.Equal(given + 1, calc.GetNewModificationId(projectId, variantId, -5));
+        }
 
-            DatabaseQuery query = DB.Get().DatabaseConnection.OpenQuery(
-                "SELECT LAST_ID FROM RMI_CAD_LAST_ID WHERE TABLE_NAME = 'RMI_CAD_MODIFICATION' AND RANGE_ID = 3");
-            Assert.True(query.Read());
-            bool isNull;
-            Assert.Equal(given, query.FieldAsInteger("LAST_ID", out isNull));
+        [Fact]
+        public void AGivenIdInTheCachedKeyBlockIsNotHandedOutAgain()
+        {
+            AcDatabaseCalc calc = TestDatabase.Calc;
+            int projectId, variantId;
+            NewVariant(out projectId, out variantId);
+            DB.Get().DataProviderCadModificationBase.ResetIdCache();
+
+            int given = calc.GetNewModificationId(projectId, variantId, 0) + 3;
+            calc.GetNewModificationId(projectId, variantId, given);
+            calc.SaveModification(projectId, variantId, ref given, "W1", 1, new byte[] { 1 });
+            for (int i = 0; i < 3; i++)
+            {
+                int id = 0;
+                calc.SaveModification(projectId, variantId, ref id, "W2", 1, new byte[] { 2 });
+            }
+
+            Assert.Equal(4, calc.CountModifications(projectId, variantId));
+        }
+
+        [Fact]
+        public void ModificationKeysStartAgainAfterAResetDatabase()
+        {
+            AcDatabaseCalc calc = TestDatabase.Calc;
+            int projectId, variantId;
+            NewVariant(out projectId, out variantId);
+            DB.Get().DataProviderCadModificationBase.ResetIdCache();
+            int id = 0;
+            calc.SaveModification(projectId, variantId, ref id, "W1", 1, new byte[] { 1 });
+
+            calc.ResetDatabase();
+            NewVariant(out projectId, out variantId);
+            id = 0;
+            calc.SaveModification(projectId, variantId, ref id, "W1", 1, new byte[] { 1 });
+
+            Assert.Equal(LanguageModes.UserRegion.StartId + 1, id);
         }
     }
 }

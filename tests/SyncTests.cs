@@ -107,6 +107,18 @@ namespace arDotNet.Tests
         }
 
         [Fact]
+        public void DeletingAVariantOfAnUnknownProjectKeepsLaterWrites()
+        {
+            AcDatabaseCalc calc = TestDatabase.Calc;
+
+            calc.DeleteVariant(-1, "V1");
+            string number = TestDatabase.UniqueName("AFTER");
+            calc.CheckProjectInDb(number, "Nach dem Löschen", "");
+
+            Assert.Equal(1, TestDatabase.Count("SELECT COUNT(*) AS N FROM RMI_CAD_PROJECT WHERE NUMBER = ?", number));
+        }
+
+        [Fact]
         public void ResetDatabaseEmptiesTheModelAndRestartsEachKeyRange()
         {
             AcDatabaseCalc calc = TestDatabase.Calc;

@@ -1,4 +1,5 @@
 using System;
+using System.Data.Odbc;
 using arDotNet.Provider.Cad;
 using DbInterfaceDotNet.Layer;
 using Xunit;
@@ -32,14 +33,19 @@ namespace arDotNet.Tests
         }
 
         /// <summary>
-        /// The integer N that a SELECT ... AS N gives.
+        /// The integer N that a SELECT ... AS N gives for the ? parameters, read on a connection of
+        /// its own, so that it sees only what was committed.
         /// </summary>
-        public static int Count(string sql)
+        public static int Count(string sql, params object[] parameters)
         {
-            DatabaseQuery query = DB.Get().DatabaseConnection.OpenQuery(sql);
-            bool isNull;
-            Assert.True(query.Read());
-            return query.FieldAsInteger("N", out isNull);
+            using (OdbcConnection connection = new OdbcConnection(ConnectionString))
+            using (OdbcCommand command = new OdbcCommand(sql, connection))
+            {
+                foreach (object parameter in parameters)
+                    command.Parameters.AddWithValue("p" + command.Parameters.Count, parameter);
+                connection.Open();
+                return Convert.ToInt32(command.ExecuteScalar());
+            }
         }
 
         /// <summary>

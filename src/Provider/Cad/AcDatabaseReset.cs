@@ -31,7 +31,7 @@ namespace arDotNet.Provider.Cad
             ResetTable(DB.Get().DataProviderCadObjectValue);
             ResetTable(DB.Get().DataProviderCadPicture);
             ResetTable(DB.Get().DataProviderCadSubstUnknown);
-            ResetTable(DB.Get().DataProviderCadModification);
+            ResetTable(DB.Get().DataProviderCadModificationBase);
             ResetTable(DB.Get().DataProviderCadObject);
             ResetTable(DB.Get().DataProviderCadPreviewType);
             ResetTable(DB.Get().DataProviderCadTypeId);
@@ -342,11 +342,8 @@ namespace arDotNet.Provider.Cad
                                         dc[iv].VariantId.Value);
                     }
                     dc.Delete(transaction);
-
-                    // The commit is inside the project loop. A second matching project row would
-                    // call Commit again on a transaction that is already finished.
-                    transaction.Commit();
                 }
+                transaction.Commit();
             }
             catch (Exception)
             {

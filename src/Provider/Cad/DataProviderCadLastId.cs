@@ -52,10 +52,14 @@ namespace arDotNet.Provider.Cad
             if (languageMode == null)
                 return;
 
+            // A block the provider already holds may contain id: it fetches a fresh one, which
+            // starts above the corrected counter.
+            (dataProviderTable as DataProviderTableCad)?.ResetIdCache();
+
             int lastId = id;
-            string query = String.Format("SELECT MAX({0}) AS ID FROM {1} WHERE {0} BETWEEN {2} AND {3}",
-                fieldName, dataProviderTable.TableName, languageMode.StartId, languageMode.LastId);
-            DatabaseQuery reply = this.DatabaseManager.DatabaseConnection.OpenQuery(query);
+            string query = String.Format("SELECT MAX({0}) AS ID FROM {1} WHERE {0} BETWEEN ? AND ?",
+                fieldName, dataProviderTable.TableName);
+            DatabaseQuery reply = this.DatabaseManager.DatabaseConnection.OpenQuery(query, languageMode.StartId, languageMode.LastId);
             if (reply.Read())
             {
                 bool isNull;
@@ -73,24 +77,15 @@ namespace arDotNet.Provider.Cad
                 if (obj.RangeId.Value == languageMode.RangeId)
                     dataObjectLastId = obj;
             }
-            // A missing row is created here, as InitLastIds would have done.
-            if (dataObjectLastId == null)
-            {
-                dataObjectLastId = new DataObjectCadLastId(collection);
-                dataObjectLastId.TableName.Value = dataProviderTable.TableName;
-                dataObjectLastId.RangeId.Value = languageMode.RangeId;
-                dataObjectLastId.LastId.Value = languageMode.StartId;
-            }
-            else if (dataObjectLastId.LastId.Value >= lastId)
-            {
+            // InitLastIds creates a row per table and range at Init.
+            if (dataObjectLastId.LastId.Value >= lastId)
                 return;
-            }
 
             Transaction transaction = this.DatabaseManagerCad.NewTransaction();
             try
             {
                 transaction.Start();
-                dataObjectLastId.LastId.Value = Math.Max(dataObjectLastId.LastId.Value, lastId);
+                dataObjectLastId.LastId.Value = lastId;
                 dataObjectLastId.Save(transaction);
                 transaction.Commit();
             }

@@ -936,8 +936,8 @@ namespace arDotNet.Provider.Cad
                 if (collection.Count > 0)
                 {
                     collection.Delete(transaction);
-                    transaction.Commit();
                 }
+                transaction.Commit();
 
                 // Loading before removal keeps the cache complete, as in SetDbProperty.
                 InitDbProperties();
