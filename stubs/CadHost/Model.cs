@@ -1,6 +1,7 @@
 // Stand-in for the CAD program that loads arDotNet: the model it hands over after a quantity
 // calculation, read from a small text file, and the calls it makes to store it.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -14,9 +15,11 @@ namespace CadHost
     ///   variant|name|calc version
     ///   building|name|description|niveau
     ///   storey|building|name|number|start|height|room height|floor width|ceiling width
-    ///   object|building|storey|CAD key|object kind|docu text|parent CAD key (empty for a main object)
+    ///   object|building|storey|CAD key|CAD time|object kind|docu text|parent CAD key (empty for a main object)
     ///   value|CAD key|value kind|craft|value|formula|docu text
     ///   attribute|CAD key|attribute id|value
+    /// The CAD time is the time stamp the CAD program keeps for the object: an object whose records
+    /// change gets a new one.
     /// </summary>
     public class Model
     {
@@ -57,7 +60,8 @@ namespace CadHost
         }
 
         /// <summary>
-        /// Writes the model in the order of a recalculation, then prints what the database holds.
+        /// Writes the model in the order of a recalculation, then prints what the database holds. Only
+        /// objects that are new or whose CAD time changed are written, and the sub-objects of those.
         /// </summary>
         public static void Calculate(AcDatabaseCalc calc, Model model, TextWriter output)
         {
@@ -72,29 +76,49 @@ namespace CadHost
                 buildingIds[b[1]] = calc.CheckBuildingInDb(projectId, variantId, b[1], b[2], Number(b[3]));
 
             Dictionary<string, int> storeyIds = new Dictionary<string, int>();
+            Hashtable cadTimes = new Hashtable();
+            List<string> written = new List<string>();
             foreach (string[] s in model.Storeys)
             {
                 int storeyId = calc.CheckStoreyInDb(buildingIds[s[1]], s[2]);
                 calc.UpdateStoreyInDb(storeyId, int.Parse(s[3]), s[2], Number(s[4]), Number(s[5]), Number(s[6]), Number(s[7]), Number(s[8]));
                 storeyIds[s[1] + "|" + s[2]] = storeyId;
                 calc.IdentifyExistingReportData(storeyId);
+
+                calc.ReadCadTimes(storeyId, ref cadTimes);
+                List<string> unchanged = new List<string>();
+                foreach (string[] o in model.Objects)
+                {
+                    if (o[1] != s[1] || o[2] != s[2]) continue;
+                    // A written object marks its stored sub-objects for deletion, so they are written too.
+                    if (cadTimes.ContainsKey(o[3]) && (long)cadTimes[o[3]] == long.Parse(o[4]) && !written.Contains(o[7]))
+                        unchanged.Add(o[3]);
+                    else
+                        written.Add(o[3]);
+                }
+                calc.MarkObjectsAsExisting(storeyId, unchanged);
             }
 
             Dictionary<string, int> objectIds = new Dictionary<string, int>();
             foreach (string[] o in model.Objects)
             {
-                int parentId = o[6].Length == 0 ? 0 : objectIds[o[6]];
-                objectIds[o[3]] = calc.AddObject(o[3], DateTime.Now.Ticks, 0, int.Parse(o[4]), 0, "", o[5], storeyIds[o[1] + "|" + o[2]], parentId);
+                if (!written.Contains(o[3])) continue;
+                int parentId = 0;
+                if (o[7].Length > 0 && !objectIds.TryGetValue(o[7], out parentId))
+                    calc.GetObjectId(projectId, variantId, o[7], out parentId);
+                objectIds[o[3]] = calc.AddObject(o[3], long.Parse(o[4]), 0, int.Parse(o[5]), 0, "", o[6], storeyIds[o[1] + "|" + o[2]], parentId);
             }
             foreach (string[] v in model.Values)
             {
-                int objectId = objectIds[v[1]];
+                int objectId;
+                if (!objectIds.TryGetValue(v[1], out objectId)) continue;
                 int craftId = int.Parse(v[3]);
                 int valueId = calc.AddObjectValue(objectId, int.Parse(v[2]), craftId, Number(v[4]));
                 calc.AddObjectValueFormula(objectId, valueId, craftId, 1, 0, v[6], v[5], Number(v[4]), null);
             }
             foreach (string[] a in model.Attributes)
-                calc.AddObjectAttribute(objectIds[a[1]], int.Parse(a[2]), a[3], 0);
+                if (objectIds.ContainsKey(a[1]))
+                    calc.AddObjectAttribute(objectIds[a[1]], int.Parse(a[2]), a[3], 0);
             calc.CommitObjectData();
 
             calc.DeleteObsoleteReportData();
