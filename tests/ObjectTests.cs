@@ -39,13 +39,13 @@ namespace arDotNet.Tests
             int valueId = 0;
             Assert.True(calc.GetObjectValue(wallId, 100, 1, ref value, ref valueId));
             Assert.Equal(12.5, value);
-            Assert.Equal(1, TestDatabase.Count("SELECT COUNT(*) AS N FROM RMI_CAD_OBJECT_FORMULA WHERE OBJECT_ID = " + wallId + " AND FORMULA = '5*2.5' AND GEOMETRY_SIZE = 3"));
-            Assert.Equal(1, TestDatabase.Count("SELECT COUNT(*) AS N FROM RMI_CAD_OBJECT_ATTRIBUTE WHERE OBJECT_ID = " + wallId + " AND VALUE = 'Beton'"));
-            Assert.Equal(1, TestDatabase.Count("SELECT COUNT(*) AS N FROM RMI_CAD_OBJECT_ATTR_TREE WHERE OBJECT_ID = " + wallId + " AND NAME = 'Schicht 1'"));
+            Assert.Equal(1, TestDatabase.Count("SELECT COUNT(*) AS N FROM RMI_CAD_OBJECT_FORMULA WHERE OBJECT_ID = ? AND FORMULA = '5*2.5' AND GEOMETRY_SIZE = 3", wallId));
+            Assert.Equal(1, TestDatabase.Count("SELECT COUNT(*) AS N FROM RMI_CAD_OBJECT_ATTRIBUTE WHERE OBJECT_ID = ? AND VALUE = 'Beton'", wallId));
+            Assert.Equal(1, TestDatabase.Count("SELECT COUNT(*) AS N FROM RMI_CAD_OBJECT_ATTR_TREE WHERE OBJECT_ID = ? AND NAME = 'Schicht 1'", wallId));
 
             int relationId = calc.AddObjectObjectRelation(wallId, slabId, 5);
             Assert.Equal(relationId, calc.AddObjectObjectRelation(wallId, slabId, 6));
-            Assert.Equal(1, TestDatabase.Count("SELECT COUNT(*) AS N FROM RMI_CAD_OBJECT_RELATION WHERE ID = " + relationId + " AND RELATION_ID = 6"));
+            Assert.Equal(1, TestDatabase.Count("SELECT COUNT(*) AS N FROM RMI_CAD_OBJECT_RELATION WHERE ID = ? AND RELATION_ID = 6", relationId));
         }
 
         [Fact]
@@ -63,7 +63,7 @@ namespace arDotNet.Tests
             int valueId = 0;
             Assert.False(calc.GetObjectValue(wallId, 100, 1, ref value, ref valueId));
             Assert.True(calc.GetObjectValue(wallId, 101, 1, ref value, ref valueId));
-            Assert.Equal(0, TestDatabase.Count("SELECT COUNT(*) AS N FROM RMI_CAD_OBJECT_ATTRIBUTE WHERE OBJECT_ID = " + wallId));
+            Assert.Equal(0, TestDatabase.Count("SELECT COUNT(*) AS N FROM RMI_CAD_OBJECT_ATTRIBUTE WHERE OBJECT_ID = ?", wallId));
         }
 
         [Fact]
@@ -89,7 +89,7 @@ namespace arDotNet.Tests
             }
 
             Assert.Equal(3, log.ToString().Split(new[] { "RC CaptionCollision" }, StringSplitOptions.None).Length - 1);
-            Assert.Equal(3, TestDatabase.Count("SELECT (SELECT COUNT(*) FROM RMI_CAD_OBJECT_VALUE WHERE OBJECT_ID = " + objectId + " AND VALUE = 0) + (SELECT COUNT(*) FROM RMI_CAD_OBJECT_FORMULA WHERE OBJECT_ID = " + objectId + " AND VALUE = 0) AS N"));
+            Assert.Equal(3, TestDatabase.Count("SELECT (SELECT COUNT(*) FROM RMI_CAD_OBJECT_VALUE WHERE OBJECT_ID = ? AND VALUE = 0) + (SELECT COUNT(*) FROM RMI_CAD_OBJECT_FORMULA WHERE OBJECT_ID = ? AND VALUE = 0) AS N", objectId, objectId));
         }
 
         [Fact]
@@ -107,7 +107,7 @@ namespace arDotNet.Tests
             AcDatabaseCalc calc = TestDatabase.Calc;
             TestModel model = TestDatabase.NewModel("DUP");
             calc.AddObject("K1", 1, 0, 10, 0, "", "K1", model.StoreyId, 0);
-            calc.ExecuteCommand("INSERT INTO RMI_CAD_OBJECT (OBJECT_ID, STOREY_ID, CAD_ID) VALUES (99000 + " + model.StoreyId % 1000 + ", " + model.StoreyId + ", 'K1')");
+            DB.Get().DatabaseConnection.OpenQuery("INSERT INTO RMI_CAD_OBJECT (OBJECT_ID, STOREY_ID, CAD_ID) VALUES (?, ?, 'K1')", 99000 + model.StoreyId % 1000, model.StoreyId);
 
             Assert.Throws<ApplicationException>(() => calc.AddObject("K1", 2, 0, 10, 0, "", "K1", model.StoreyId, 0));
         }

@@ -89,8 +89,8 @@ namespace arDotNet.Tests
             string building = "", storey = "";
             Assert.True(calc.GetBuildingAndStorey(model.ProjectId, model.VariantId, "S1", ref building, ref storey));
             Assert.Equal("B1/OG", building + "/" + storey);
-            Assert.Equal(1.5, TestDatabase.Count("SELECT CAST(NIVEAU * 10 AS INTEGER) AS N FROM RMI_CAD_BUILDING WHERE BUILDING_ID = " + model.BuildingId) / 10.0);
-            Assert.Equal(25, TestDatabase.Count("SELECT CAST(CEILING_WIDTH * 100 AS INTEGER) AS N FROM RMI_CAD_STOREY WHERE STOREY_ID = " + model.StoreyId));
+            Assert.Equal(1.5, TestDatabase.Count("SELECT CAST(NIVEAU * 10 AS INTEGER) AS N FROM RMI_CAD_BUILDING WHERE BUILDING_ID = ?", model.BuildingId) / 10.0);
+            Assert.Equal(25, TestDatabase.Count("SELECT CAST(CEILING_WIDTH * 100 AS INTEGER) AS N FROM RMI_CAD_STOREY WHERE STOREY_ID = ?", model.StoreyId));
         }
 
         [Fact]

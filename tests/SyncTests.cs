@@ -57,7 +57,7 @@ namespace arDotNet.Tests
             ids.Clear();
             calc.GetBuildingList(model.ProjectId, model.VariantId, ref ids);
             Assert.Equal(new List<int> { model.BuildingId }, ids);
-            Assert.Equal(0, TestDatabase.Count("SELECT COUNT(*) AS N FROM RMI_CAD_OBJECT_VALUE v JOIN RMI_CAD_OBJECT o ON o.OBJECT_ID = v.OBJECT_ID WHERE o.STOREY_ID = " + model.Storey2Id));
+            Assert.Equal(0, TestDatabase.Count("SELECT COUNT(*) AS N FROM RMI_CAD_OBJECT_VALUE v JOIN RMI_CAD_OBJECT o ON o.OBJECT_ID = v.OBJECT_ID WHERE o.STOREY_ID = ?", model.Storey2Id));
 
             calc.ClearModificationStatistics();
             calc.GetModificationStatistics(ref newObjects, ref modifiedObjects, ref deletedObjects);
@@ -98,9 +98,9 @@ namespace arDotNet.Tests
 
             calc.DeleteVariant(model.ProjectId, "V1");
             Assert.False(calc.IsExistingDrawing(model.Number, "V1"));
-            Assert.Equal(0, TestDatabase.Count("SELECT COUNT(*) AS N FROM RMI_CAD_BUILDING WHERE PROJECT_ID = " + model.ProjectId));
-            Assert.Equal(0, TestDatabase.Count("SELECT COUNT(*) AS N FROM RMI_CAD_STOREY WHERE STOREY_ID = " + model.Storey2Id));
-            Assert.Equal(0, TestDatabase.Count("SELECT COUNT(*) AS N FROM RMI_CAD_OBJECT WHERE STOREY_ID = " + model.Storey2Id));
+            Assert.Equal(0, TestDatabase.Count("SELECT COUNT(*) AS N FROM RMI_CAD_BUILDING WHERE PROJECT_ID = ?", model.ProjectId));
+            Assert.Equal(0, TestDatabase.Count("SELECT COUNT(*) AS N FROM RMI_CAD_STOREY WHERE STOREY_ID = ?", model.Storey2Id));
+            Assert.Equal(0, TestDatabase.Count("SELECT COUNT(*) AS N FROM RMI_CAD_OBJECT WHERE STOREY_ID = ?", model.Storey2Id));
 
             calc.DeleteProject(model.ProjectId);
             Assert.Equal(0, calc.GetProjectId(model.Number));

@@ -60,14 +60,14 @@ namespace arDotNet.Provider.Cad
             StringBuilder queryBuilder = new StringBuilder();
             // No table is read here; the arguments are echoed back as columns so the row object can
             // fill all its fields from the result.
-            queryBuilder.AppendFormat("SELECT {0} AS {4}, {1} AS {5}, {2} AS {6}, {3} AS {7}, get_new_docu_text({0}, {1}, {2}, {3}) AS {8}",
-                projectId, variantId, storeyId, objectKindId,
+            queryBuilder.AppendFormat("SELECT ? AS {0}, ? AS {1}, ? AS {2}, ? AS {3}, get_new_docu_text(?, ?, ?, ?) AS {4}",
                 this.DataProviderCadDocuText.ProjectId.FieldName,
                 this.DataProviderCadDocuText.VariantId.FieldName,
                 this.DataProviderCadDocuText.StoreyId.FieldName,
                 this.DataProviderCadDocuText.ObjectKindId.FieldName,
                 this.DataProviderCadDocuText.LastDocuNr.FieldName);
-            base.Query(queryBuilder.ToString());
+            base.Query(queryBuilder.ToString(), projectId, variantId, storeyId, objectKindId,
+                projectId, variantId, storeyId, objectKindId);
         }
     }
 }

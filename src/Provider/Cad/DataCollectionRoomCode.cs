@@ -62,7 +62,7 @@ namespace arDotNet.Provider.Cad
             string condition = base.DatabaseHelper.Condition(this.DataProviderRoomCode.Type.FullName, DatabaseHelper.Operator.Equal, type);
             if (!string.IsNullOrEmpty(parentCode))
             {
-                condition += " AND " + this.DataProviderRoomCode.Code.FullName + " LIKE " + DatabaseHelper.StringToDbString(parentCode + ".%");
+                condition += " AND " + base.DatabaseHelper.Condition(this.DataProviderRoomCode.Code.FullName, DatabaseHelper.Operator.Like, parentCode + ".%");
             }
             this.SelectByNorms(condition, normList);
         }

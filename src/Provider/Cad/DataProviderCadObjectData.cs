@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using DbInterfaceDotNet;
 using DbInterfaceDotNet.Provider;
 
@@ -24,7 +25,8 @@ namespace arDotNet.Provider.Cad
         public void DeleteByObjectIdList(Transaction transaction, List<int> objectIdList)
         {
             if (objectIdList.Count > 0)
-                this.Delete(transaction, string.Format("({0} IN ({1}))", this.ObjectId.FullName, string.Join(", ", objectIdList)));
+                this.Delete(transaction, string.Format("({0} IN ({1}))", this.ObjectId.FullName, string.Join(", ", Enumerable.Repeat("?", objectIdList.Count))),
+                    objectIdList.Cast<object>().ToArray());
         }
     }
 }

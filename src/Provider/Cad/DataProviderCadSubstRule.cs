@@ -1,8 +1,8 @@
 using System.Collections.Generic;
+using System.Linq;
 using DbInterfaceDotNet;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet.Provider;
-using System.Text;
 
 namespace arDotNet.Provider.Cad
 {
@@ -35,11 +35,9 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public bool Exists(int valueId, int valueSubstId)
         {
-            string query = string.Format("SELECT {0} FROM {1} WHERE {2} AND {3}",
-                this.ValueId.FullName, this.TableName,
-                DatabaseHelper.Condition(this.ValueId.FullName, DatabaseHelper.Operator.Equal, valueId),
-                DatabaseHelper.Condition(this.ValueSubstId.FullName, DatabaseHelper.Operator.Equal, valueSubstId));
-            DatabaseQuery reply = this.DatabaseManager.DatabaseConnection.OpenQuery(query);
+            string query = string.Format("SELECT {0} FROM {1} WHERE {0} = ? AND {2} = ?",
+                this.ValueId.FullName, this.TableName, this.ValueSubstId.FullName);
+            DatabaseQuery reply = this.DatabaseManager.DatabaseConnection.OpenQuery(query, valueId, valueSubstId);
             return reply.Read();
         }
 
@@ -53,10 +51,9 @@ namespace arDotNet.Provider.Cad
             if (valueIdList.Count > 0)
             {
                 bool isNull;
-                StringBuilder query = new StringBuilder();
-                query.AppendFormat("SELECT {0}, {1} FROM {2} WHERE {0} IN ({3})",
-                    this.ValueId.FullName, this.ValueSubstId.FullName, this.TableName, string.Join(", ", valueIdList));
-                DatabaseQuery reply = this.DatabaseManager.DatabaseConnection.OpenQuery(query.ToString());
+                string query = string.Format("SELECT {0}, {1} FROM {2} WHERE {0} IN ({3})",
+                    this.ValueId.FullName, this.ValueSubstId.FullName, this.TableName, string.Join(", ", Enumerable.Repeat("?", valueIdList.Count)));
+                DatabaseQuery reply = this.DatabaseManager.DatabaseConnection.OpenQuery(query, valueIdList.Cast<object>().ToArray());
                 while (reply.Read())
                 {
                     int valueId = reply.FieldAsInteger(this.ValueId.FieldName, out isNull);

@@ -33,10 +33,9 @@ namespace arDotNet.Provider.Cad
         public int GetEbkpNormId(int version)
         {
             int normId = 0;
-            string query = string.Format("SELECT {0} FROM {1} WHERE {2}",
-                this.NormId.FullName, this.TableName,
-                DatabaseHelper.Condition(this.Version.FullName, DatabaseHelper.Operator.Equal, version));
-            DatabaseQuery reply = this.DatabaseManager.DatabaseConnection.OpenQuery(query);
+            string query = string.Format("SELECT {0} FROM {1} WHERE {2} = ?",
+                this.NormId.FullName, this.TableName, this.Version.FullName);
+            DatabaseQuery reply = this.DatabaseManager.DatabaseConnection.OpenQuery(query, version);
             if (reply.Read())
             {
                 bool isNull;

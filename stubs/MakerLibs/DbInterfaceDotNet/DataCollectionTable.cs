@@ -98,11 +98,11 @@ namespace DbInterfaceDotNet.Provider
         }
 
         /// <summary>
-        /// Runs a complete SELECT and appends its rows.
+        /// Runs a complete SELECT, its ? bound to the parameters, and appends its rows.
         /// </summary>
-        public void Query(string sql)
+        public void Query(string sql, params object[] parameters)
         {
-            this.Load(sql);
+            this.Load(sql, parameters);
         }
 
         /// <summary>
@@ -147,9 +147,9 @@ namespace DbInterfaceDotNet.Provider
             this.rows.Add(row);
         }
 
-        private void Load(string sql)
+        private void Load(string sql, params object[] parameters)
         {
-            DatabaseQuery query = this.dataProviderTable.DatabaseConnection.OpenQuery(sql);
+            DatabaseQuery query = this.dataProviderTable.DatabaseConnection.OpenQuery(sql, parameters);
             while (query.Read())
             {
                 DataObjectTable row = (DataObjectTable)this.GenerateObject();

@@ -55,11 +55,11 @@ namespace DbInterfaceDotNet.Provider
         }
 
         /// <summary>
-        /// DELETE FROM table WHERE condition.
+        /// DELETE FROM table WHERE condition, its ? bound to the parameters.
         /// </summary>
-        public void Delete(Transaction transaction, string condition)
+        public void Delete(Transaction transaction, string condition, params object[] parameters)
         {
-            this.DatabaseConnection.Execute("DELETE FROM " + this.tableName + " WHERE " + condition);
+            this.DatabaseConnection.Execute("DELETE FROM " + this.tableName + " WHERE " + condition, parameters);
         }
 
         public void DeleteAll(Transaction transaction)

@@ -9,7 +9,7 @@ namespace DbInterfaceDotNet.Layer
     /// </summary>
     public class DatabaseHelper
     {
-        public enum Operator { Equal, NotEqual, GreaterThan, GreaterThanOrEqual, LessThan, LessThanOrEqual }
+        public enum Operator { Equal, NotEqual, GreaterThan, GreaterThanOrEqual, LessThan, LessThanOrEqual, Like }
 
         /// <summary>
         /// E.g. "RMI_CAD_OBJECT.STOREY_ID = 5".
@@ -54,6 +54,7 @@ namespace DbInterfaceDotNet.Layer
                 case Operator.GreaterThanOrEqual: sqlOperator = ">="; break;
                 case Operator.LessThan: sqlOperator = "<"; break;
                 case Operator.LessThanOrEqual: sqlOperator = "<="; break;
+                case Operator.Like: sqlOperator = "LIKE"; break;
                 default: throw new ArgumentOutOfRangeException("op");
             }
             return fullFieldName + " " + sqlOperator + " " + literal;
