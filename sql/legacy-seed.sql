@@ -18,7 +18,7 @@ INSERT INTO ar_bs_line_dim (LINE_DIM) VALUES
     (300);
 
 INSERT INTO ar_bs_sewer_dims (SEWER_DIMS_ID, DESCRIPTION, INNER_DIAMETER, WALL_THICKNESS, BOTTOM_THICKNESS, COVER_DIAMETER) VALUES
-    (4, 'Kontrollschacht DN 1200', 1200, 150, 250, 600);
+    (7, 'Kontrollschacht DN 1200', 1200, 150, 250, 600);
 
 INSERT INTO ar_imp_door (PARAMNAME, PARAMVALUE) VALUES
     ('DOOR_LINING', '0.020');
@@ -27,7 +27,10 @@ INSERT INTO ar_imp_window (PARAMNAME, PARAMVALUE) VALUES
     ('SILL_OVERHANG', '0.030');
 
 INSERT INTO ar_imp_doorsymbol (ID, SYMBOL, DOOR_TYPE, LEAVES) VALUES
-    (4, 'TP', 'Pendeltür', 2);
+    (6, 'TP', 'Pendeltür', 2);
+
+INSERT INTO ar_imp_wall (ID, IMPORT_NAME, WALL_KIND) VALUES
+    (5, 'SW', 'Schallschutzwand');
 
 INSERT INTO ar_room_277_use (CODE, TEXT) VALUES
     ('3', 'Produktion, Hand- und Maschinenarbeit, Forschung und Entwicklung');

@@ -57,9 +57,13 @@ CREATE TABLE ar_bs_line_dim (
     PRIMARY KEY (LINE_DIM)
 );
 
--- The editor hides the id column (it shows columns 1 to 5), so a row added there takes the next id.
+-- The id columns of this table, ar_imp_doorsymbol and ar_imp_wall are plain integers: the converter stores a
+-- legacy row with its id, so that a later run finds it by that id (the command builder leaves a serial or
+-- identity column out of the INSERT it derives, and the database would number the row anew). A row inserted
+-- without an id, as the editor inserts them (it hides the id column: here it shows columns 1 to 5), gets the
+-- highest id of its table plus one.
 CREATE TABLE ar_bs_sewer_dims (
-    SEWER_DIMS_ID serial NOT NULL,
+    SEWER_DIMS_ID integer NOT NULL,
     DESCRIPTION varchar(255) NOT NULL DEFAULT '',
     INNER_DIAMETER integer NOT NULL DEFAULT 0,
     WALL_THICKNESS integer NOT NULL DEFAULT 0,
@@ -67,6 +71,16 @@ CREATE TABLE ar_bs_sewer_dims (
     COVER_DIAMETER integer NOT NULL DEFAULT 0,
     PRIMARY KEY (SEWER_DIMS_ID)
 );
+
+CREATE FUNCTION ar_bs_sewer_dims_next_id() RETURNS trigger AS $$
+BEGIN
+    IF NEW.SEWER_DIMS_ID IS NULL THEN
+        NEW.SEWER_DIMS_ID := (SELECT COALESCE(MAX(SEWER_DIMS_ID), 0) + 1 FROM ar_bs_sewer_dims);
+    END IF;
+    RETURN NEW;
+END;
+$$ LANGUAGE plpgsql;
+CREATE TRIGGER ar_bs_sewer_dims_next_id BEFORE INSERT ON ar_bs_sewer_dims FOR EACH ROW EXECUTE FUNCTION ar_bs_sewer_dims_next_id();
 
 -- Data exchange import: parameters for imported doors and windows, door symbols and wall kinds.
 CREATE TABLE ar_imp_door (
@@ -82,19 +96,39 @@ CREATE TABLE ar_imp_window (
 );
 
 CREATE TABLE ar_imp_doorsymbol (
-    ID serial NOT NULL,
+    ID integer NOT NULL,
     SYMBOL varchar(64) NOT NULL DEFAULT '',
     DOOR_TYPE varchar(255) NOT NULL DEFAULT '',
     LEAVES integer NOT NULL DEFAULT 1,
     PRIMARY KEY (ID)
 );
 
+CREATE FUNCTION ar_imp_doorsymbol_next_id() RETURNS trigger AS $$
+BEGIN
+    IF NEW.ID IS NULL THEN
+        NEW.ID := (SELECT COALESCE(MAX(ID), 0) + 1 FROM ar_imp_doorsymbol);
+    END IF;
+    RETURN NEW;
+END;
+$$ LANGUAGE plpgsql;
+CREATE TRIGGER ar_imp_doorsymbol_next_id BEFORE INSERT ON ar_imp_doorsymbol FOR EACH ROW EXECUTE FUNCTION ar_imp_doorsymbol_next_id();
+
 CREATE TABLE ar_imp_wall (
-    ID serial NOT NULL,
+    ID integer NOT NULL,
     IMPORT_NAME varchar(64) NOT NULL DEFAULT '',
     WALL_KIND varchar(255) NOT NULL DEFAULT '',
     PRIMARY KEY (ID)
 );
+
+CREATE FUNCTION ar_imp_wall_next_id() RETURNS trigger AS $$
+BEGIN
+    IF NEW.ID IS NULL THEN
+        NEW.ID := (SELECT COALESCE(MAX(ID), 0) + 1 FROM ar_imp_wall);
+    END IF;
+    RETURN NEW;
+END;
+$$ LANGUAGE plpgsql;
+CREATE TRIGGER ar_imp_wall_next_id BEFORE INSERT ON ar_imp_wall FOR EACH ROW EXECUTE FUNCTION ar_imp_wall_next_id();
 
 -- Room uses and room codes after DIN 277 (copied by the converter, not shown by the editor).
 CREATE TABLE ar_room_277_codes (
@@ -154,7 +188,6 @@ INSERT INTO ar_bs_sewer_dims (SEWER_DIMS_ID, DESCRIPTION, INNER_DIAMETER, WALL_T
     (1, 'Kontrollschacht DN 600', 600, 100, 150, 600),
     (2, 'Kontrollschacht DN 800', 800, 120, 200, 600),
     (3, 'Kontrollschacht DN 1000', 1000, 120, 200, 600);
-SELECT setval(pg_get_serial_sequence('ar_bs_sewer_dims', 'sewer_dims_id'), 3);
 
 INSERT INTO ar_imp_door (PARAMNAME, PARAMVALUE) VALUES
     ('FRAME_WIDTH', '0.060'),
@@ -170,13 +203,11 @@ INSERT INTO ar_imp_doorsymbol (ID, SYMBOL, DOOR_TYPE, LEAVES) VALUES
     (1, 'T1', 'Drehflügeltür', 1),
     (2, 'T2', 'Drehflügeltür zweiflüglig', 2),
     (3, 'TS', 'Schiebetür', 1);
-SELECT setval(pg_get_serial_sequence('ar_imp_doorsymbol', 'id'), 3);
 
 INSERT INTO ar_imp_wall (ID, IMPORT_NAME, WALL_KIND) VALUES
     (1, 'AW', 'Aussenwand'),
     (2, 'IW', 'Innenwand'),
     (3, 'TW', 'Trennwand');
-SELECT setval(pg_get_serial_sequence('ar_imp_wall', 'id'), 3);
 
 INSERT INTO ar_room_277_use (CODE, TEXT) VALUES
     ('1', 'Wohnen und Aufenthalt'),

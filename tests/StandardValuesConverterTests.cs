@@ -50,7 +50,7 @@ namespace arDotNet.Tests
 
             Assert.Equal("0.020", Scalar(TestDatabase.Dsn, "SELECT PARAMVALUE FROM ar_imp_door WHERE PARAMNAME = ?", "DOOR_LINING"));
             Assert.Equal(1L, Scalar(TestDatabase.Dsn, "SELECT COUNT(*) FROM ar_wall_std_width WHERE WALL_WIDTH = ?", 0.35m));
-            Assert.Equal(150, Scalar(TestDatabase.Dsn, "SELECT WALL_THICKNESS FROM ar_bs_sewer_dims WHERE DESCRIPTION = ?", "Kontrollschacht DN 1200"));
+            Assert.Equal(150, Scalar(TestDatabase.Dsn, "SELECT WALL_THICKNESS FROM ar_bs_sewer_dims WHERE SEWER_DIMS_ID = ?", 7));
             Assert.Equal(1L, Scalar(TestDatabase.Dsn, "SELECT COUNT(*) FROM ar_bs_material WHERE MATERIAL = ?", "Faserzement"));
 
             // A second run finds every row by its key, also where the target numbers the ids itself.
