@@ -49,6 +49,7 @@ namespace arDotNet.Tests
         public void AnAddedOrEditedRowIsStoredInItsTable()
         {
             List<string> widths = null;
+            string message = null;
             ShowAndClose(form =>
             {
                 Press(form, "buttonWall");
@@ -62,12 +63,31 @@ namespace arDotNet.Tests
                 DataGridView heights = Grid(form, "ar_door_std_height").GridView;
                 Edit(heights, heights.Rows.Cast<DataGridViewRow>().First(row => Convert.ToDecimal(row.Cells[0].Value) == 2.2m).Index, 0, "2.25");
                 MoveTo(heights, 0);
+
+                // A new shaft, stored and then corrected at once.
+                Press(form, "buttonSewer");
+                DataGridView shafts = Grid(form, "ar_bs_sewer_dims").GridView;
+                Key(shafts, Keys.Insert);
+                string[] shaft = { "Kontrollschacht DN 1500", "1500", "150", "250", "600" };
+                for (int column = 0; column < shaft.Length; column++)
+                    Edit(shafts, shafts.Rows.Count - 1, column, shaft[column]);
+                MoveTo(shafts, 0);
+                Edit(shafts, shafts.Rows.Count - 1, 2, "180");
+                message = CloseMessageBox(() => MoveTo(shafts, 0));
+
+                // An edit still in the current row when the dialog is closed.
+                Press(form, "buttonWall");
+                walls = Grid(form, "ar_wall_std_width").GridView;
+                Edit(walls, walls.Rows.Cast<DataGridViewRow>().First(row => Convert.ToDecimal(row.Cells[0].Value) == 0.3m).Index, 0, "0.32");
             });
 
             Assert.Contains("0.175", widths);
             Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM ar_wall_std_width WHERE WALL_WIDTH = ?", 0.333m));
             Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM ar_door_std_height WHERE DOOR_HEIGHT = ?", 2.2m));
             Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM ar_door_std_height WHERE DOOR_HEIGHT = ?", 2.25m));
+            Assert.Null(message);
+            Assert.Equal(180, Scalar("SELECT WALL_THICKNESS FROM ar_bs_sewer_dims WHERE DESCRIPTION = ?", "Kontrollschacht DN 1500"));
+            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM ar_wall_std_width WHERE WALL_WIDTH = ?", 0.32m));
         }
 
         [Fact]

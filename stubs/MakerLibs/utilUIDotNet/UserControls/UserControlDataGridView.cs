@@ -1,8 +1,8 @@
 // Stand-in for the maker's utilUIDotNet library (utilUIDotNet.UserControls.UserControlDataGridView): a grid
 // over the DataTable `dataTable` with a title line above it. Only the columns added with AddColumn or
 // AddAllColumns are shown (not sortable, so grid row i is table row i). It writes the user's work back by
-// itself: when the user moves to another row or leaves the control, the pending changes go to
-// Update(dataTable.GetChanges()). The Delete key (outside cell editing) goes to Delete(); when Delete()
+// itself: when the user moves to another row, leaves the control or closes its form, the pending changes go
+// to Update(dataTable.GetChanges()). The Delete key (outside cell editing) goes to Delete(); when Delete()
 // leaves the job to the base, the selected rows are deleted from the table and the deletions go to
 // Update(changes). Rows are added with the Insert key (an added row left empty is dropped). Both are also
 // in the grid's context menu. Saved changes are accepted, failed ones rejected, so the grid shows what was
@@ -317,6 +317,22 @@ namespace utilUIDotNet.UserControls
         {
             if (gridView.IsCurrentCellInEditMode) gridView.EndEdit();
             base.OnLeave(e);
+            SaveChanges();
+        }
+
+        // So does closing the form the control is on.
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Form form = FindForm();
+            if (form == null) return;
+            form.FormClosing -= Form_FormClosing;
+            form.FormClosing += Form_FormClosing;
+        }
+
+        void Form_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (gridView.IsCurrentCellInEditMode) gridView.EndEdit();
             SaveChanges();
         }
     }
