@@ -62,32 +62,5 @@ namespace arDotNet.Provider.Cad
         }
 
         #endregion
-
-
-        #region Methods
-
-        /// <summary>
-        /// Equal only when the table name and all five columns match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectCadCamera tmp = obj as DataObjectCadCamera;
-            if (tmp == null) { return false; }
-
-            if (this.ProjectId.Value != tmp.ProjectId.Value) { return false; }
-            if (this.VariantId.Value != tmp.VariantId.Value) { return false; }
-            // String != is ordinal and case-sensitive; null equals null but not an empty string.
-            if (this.Name.Value != tmp.Name.Value) { return false; }
-            // The data is compared by content; two null values are equal.
-            if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(this.Data.Value, tmp.Data.Value)) { return false; }
-            if (this.Size.Value != tmp.Size.Value) { return false; }
-
-            return true;
-        }
-
-        #endregion
     }
 }

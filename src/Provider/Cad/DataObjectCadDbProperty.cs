@@ -50,32 +50,5 @@ namespace arDotNet.Provider.Cad
         }
 
         #endregion
-
-
-        #region Methods
-
-        /// <summary>
-        /// Equal only when the table name and all three columns match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectCadDbProperty tmp = obj as DataObjectCadDbProperty;
-            if (tmp == null) { return false; }
-
-            // The id is read through its DataFieldInteger base so only the integer value is
-            // compared.
-            if (((DataFieldInteger)this.Id).Value != ((DataFieldInteger)tmp.Id).Value) { return false; }
-            // String != is ordinal and case-sensitive; null equals null but not an empty string.
-            if (this.Name.Value != tmp.Name.Value) { return false; }
-            // Value is a double compared exactly.
-            if (this.Value.Value != tmp.Value.Value) { return false; }
-
-            return true;
-        }
-
-        #endregion
     }
 }

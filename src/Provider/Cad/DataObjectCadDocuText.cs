@@ -62,30 +62,5 @@ namespace arDotNet.Provider.Cad
         }
 
         #endregion
-
-
-        #region Methods
-
-        /// <summary>
-        /// Equal only when the table name and all five columns match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectCadDocuText tmp = obj as DataObjectCadDocuText;
-            if (tmp == null) { return false; }
-
-            if (this.ProjectId.Value != tmp.ProjectId.Value) { return false; }
-            if (this.VariantId.Value != tmp.VariantId.Value) { return false; }
-            if (this.StoreyId.Value != tmp.StoreyId.Value) { return false; }
-            if (this.ObjectKindId.Value != tmp.ObjectKindId.Value) { return false; }
-            if (this.LastDocuNr.Value != tmp.LastDocuNr.Value) { return false; }
-
-            return true;
-        }
-
-        #endregion
     }
 }

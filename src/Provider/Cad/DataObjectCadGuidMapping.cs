@@ -55,30 +55,5 @@ namespace arDotNet.Provider.Cad
         }
 
         #endregion
-
-
-        #region Methods
-
-        /// <summary>
-        /// Equal only when the table name and all four columns match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectCadGuidMapping tmp = obj as DataObjectCadGuidMapping;
-            if (tmp == null) { return false; }
-
-            if (this.ProjectId.Value != tmp.ProjectId.Value) { return false; }
-            if (this.VariantId.Value != tmp.VariantId.Value) { return false; }
-            if (this.Mask.Value != tmp.Mask.Value) { return false; }
-            // String != is ordinal and case-sensitive; null equals null but not an empty string.
-            if (this.Guid.Value != tmp.Guid.Value) { return false; }
-
-            return true;
-        }
-
-        #endregion
     }
 }

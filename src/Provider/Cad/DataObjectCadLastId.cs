@@ -49,29 +49,5 @@ namespace arDotNet.Provider.Cad
         }
 
         #endregion
-
-
-        #region Methods
-
-        /// <summary>
-        /// Equal only when the table name and all three columns match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectCadLastId tmp = obj as DataObjectCadLastId;
-            if (tmp == null) { return false; }
-
-            // String != is ordinal and case-sensitive; null equals null but not an empty string.
-            if (this.TableName.Value != tmp.TableName.Value) { return false; }
-            if (this.RangeId.Value != tmp.RangeId.Value) { return false; }
-            if (this.LastId.Value != tmp.LastId.Value) { return false; }
-
-            return true;
-        }
-
-        #endregion
     }
 }

@@ -42,28 +42,5 @@ namespace arDotNet.Provider.Cad
         }
 
         #endregion
-
-
-        #region Methods
-
-        /// <summary>
-        /// Equal only when the base row and the data block and its size match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // The base compares the table name and the shared columns.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectCadModification tmp = obj as DataObjectCadModification;
-            if (tmp == null) { return false; }
-
-            // The data is compared by content; two null values are equal.
-            if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(this.ModData.Value, tmp.ModData.Value)) { return false; }
-            if (this.ModDataSize.Value != tmp.ModDataSize.Value) { return false; }
-
-            return true;
-        }
-
-        #endregion
     }
 }

@@ -65,33 +65,5 @@ namespace arDotNet.Provider.Cad
         }
 
         #endregion
-
-
-        #region Methods
-
-        /// <summary>
-        /// Equal only when the table name and all five columns match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectCadModificationBase tmp = obj as DataObjectCadModificationBase;
-            if (tmp == null) { return false; }
-
-            if (this.ProjectId.Value != tmp.ProjectId.Value) { return false; }
-            if (this.VariantId.Value != tmp.VariantId.Value) { return false; }
-            // The id is read through its DataFieldInteger base so only the integer value is
-            // compared.
-            if (((DataFieldInteger)this.Id).Value != ((DataFieldInteger)tmp.Id).Value) { return false; }
-            // String != is ordinal and case-sensitive; null equals null but not an empty string.
-            if (this.CadId.Value != tmp.CadId.Value) { return false; }
-            if (this.ModType.Value != tmp.ModType.Value) { return false; }
-
-            return true;
-        }
-
-        #endregion
     }
 }

@@ -78,35 +78,5 @@ namespace arDotNet.Provider.Cad
         }
 
         #endregion
-
-
-        #region Methods
-
-        /// <summary>
-        /// Equal only when the table name and all seven columns match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectCadObjectAttrTree tmp = obj as DataObjectCadObjectAttrTree;
-            if (tmp == null) { return false; }
-
-            // The id is read through its DataFieldInteger base so only the integer value is
-            // compared.
-            if (((DataFieldInteger)this.Id).Value != ((DataFieldInteger)tmp.Id).Value) { return false; }
-            if (this.ObjectId.Value != tmp.ObjectId.Value) { return false; }
-            if (this.ParentId.Value != tmp.ParentId.Value) { return false; }
-            // String != is ordinal and case-sensitive; null equals null but not an empty string.
-            if (this.Type.Value != tmp.Type.Value) { return false; }
-            if (this.SubType.Value != tmp.SubType.Value) { return false; }
-            if (this.Name.Value != tmp.Name.Value) { return false; }
-            if (this.Value.Value != tmp.Value.Value) { return false; }
-
-            return true;
-        }
-
-        #endregion
     }
 }

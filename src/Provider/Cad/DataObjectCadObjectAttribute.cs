@@ -65,33 +65,5 @@ namespace arDotNet.Provider.Cad
         }
 
         #endregion
-
-
-        #region Methods
-
-        /// <summary>
-        /// Equal only when the table name and all five columns match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectCadObjectAttribute tmp = obj as DataObjectCadObjectAttribute;
-            if (tmp == null) { return false; }
-
-            // The id is read through its DataFieldInteger base so only the integer value is
-            // compared.
-            if (((DataFieldInteger)this.ObjectAttributeId).Value != ((DataFieldInteger)tmp.ObjectAttributeId).Value) { return false; }
-            if (this.ObjectId.Value != tmp.ObjectId.Value) { return false; }
-            if (this.AttributeId.Value != tmp.AttributeId.Value) { return false; }
-            if (this.AttributeValueId.Value != tmp.AttributeValueId.Value) { return false; }
-            // String != is ordinal and case-sensitive; null equals null but not an empty string.
-            if (this.Value.Value != tmp.Value.Value) { return false; }
-
-            return true;
-        }
-
-        #endregion
     }
 }

@@ -1,4 +1,3 @@
-using System.Linq;
 using DbInterfaceDotNet.Provider;
 
 namespace arDotNet.Provider.Cad
@@ -62,32 +61,6 @@ namespace arDotNet.Provider.Cad
 
         }
 
-        #endregion
-
-
-        #region Methods
-		
-        /// <summary>
-        /// Equal only when the key columns and all five data columns match; the geometry is
-        /// compared byte by byte, with null equal to an empty blob.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Checks the table name and the key columns before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectCadObjectFormula tmp = obj as DataObjectCadObjectFormula;
-            if (tmp == null) { return false; }
-
-            if (this.DocuText.Value != tmp.DocuText.Value) { return false; }
-            if (this.Formula.Value != tmp.Formula.Value) { return false; }
-            if (this.Value.Value != tmp.Value.Value) { return false; }
-            if (this.GeometrySize.Value != tmp.GeometrySize.Value) { return false; }
-            if (!(this.Geometry.Value ?? new byte[0]).SequenceEqual(tmp.Geometry.Value ?? new byte[0])) { return false; }
-
-            return true;
-        }
-		
         #endregion
     }
 }

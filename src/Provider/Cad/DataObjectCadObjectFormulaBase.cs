@@ -62,30 +62,5 @@ namespace arDotNet.Provider.Cad
         }
 
         #endregion
-
-
-        #region Methods
-		
-        /// <summary>
-        /// Equal only when the table name and all five key columns match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectCadObjectFormulaBase tmp = obj as DataObjectCadObjectFormulaBase;
-            if (tmp == null) { return false; }
-
-            if (this.ObjectId.Value != tmp.ObjectId.Value) { return false; }
-            if (this.ObjectValueId.Value != tmp.ObjectValueId.Value) { return false; }
-            if (this.CraftId.Value != tmp.CraftId.Value) { return false; }
-            if (this.Id.Value != tmp.Id.Value) { return false; }
-            if (this.Part.Value != tmp.Part.Value) { return false; }
-
-            return true;
-        }
-		
-        #endregion
     }
 }

@@ -1,4 +1,3 @@
-using System.Linq;
 using DbInterfaceDotNet.Provider;
 
 namespace arDotNet.Provider.Cad
@@ -48,30 +47,6 @@ namespace arDotNet.Provider.Cad
 
         }
 
-        #endregion
-
-
-        #region Methods
-		
-        /// <summary>
-        /// Equal only when the table name and all three columns match; the geometry is compared
-        /// byte by byte, with null equal to an empty blob.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectCadObjectGeometry tmp = obj as DataObjectCadObjectGeometry;
-            if (tmp == null) { return false; }
-
-            if (this.ObjectValueId.Value != tmp.ObjectValueId.Value) { return false; }
-            if (this.GeometrySize.Value != tmp.GeometrySize.Value) { return false; }
-            if (!(this.Geometry.Value ?? new byte[0]).SequenceEqual(tmp.Geometry.Value ?? new byte[0])) { return false; }
-
-            return true;
-        }
-		
         #endregion
     }
 }

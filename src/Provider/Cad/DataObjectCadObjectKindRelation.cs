@@ -50,30 +50,5 @@ namespace arDotNet.Provider.Cad
         }
 
         #endregion
-
-
-        #region Methods
-		
-        /// <summary>
-        /// Equal only when the table name and all three columns match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectCadObjectKindRelation tmp = obj as DataObjectCadObjectKindRelation;
-            if (tmp == null) { return false; }
-
-            // The ids are read through their DataFieldInteger base so only the integer values are
-            // compared.
-            if (((DataFieldInteger)this.ObjectKindId).Value != ((DataFieldInteger)tmp.ObjectKindId).Value) { return false; }
-            if (((DataFieldInteger)this.ParentObjectKindId).Value != ((DataFieldInteger)tmp.ParentObjectKindId).Value) { return false; }
-            if (this.RelationKind.Value != tmp.RelationKind.Value) { return false; }
-
-            return true;
-        }
-		
-        #endregion
     }
 }

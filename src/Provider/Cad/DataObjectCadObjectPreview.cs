@@ -41,27 +41,5 @@ namespace arDotNet.Provider.Cad
         }
 
         #endregion
-
-
-        #region Methods
-		
-        /// <summary>
-        /// Equal only when the table name and both columns match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectCadObjectPreview tmp = obj as DataObjectCadObjectPreview;
-            if (tmp == null) { return false; }
-
-            if (this.ObjectId.Value != tmp.ObjectId.Value) { return false; }
-            if (this.PreviewTypeId.Value != tmp.PreviewTypeId.Value) { return false; }
-
-            return true;
-        }
-		
-        #endregion
     }
 }

@@ -69,32 +69,5 @@ namespace arDotNet.Provider.Cad
         }
 
         #endregion
-
-
-        #region Methods
-		
-        /// <summary>
-        /// Equal only when the table name and all six columns match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectCadOption tmp = obj as DataObjectCadOption;
-            if (tmp == null) { return false; }
-
-            if (this.NormId.Value != tmp.NormId.Value) { return false; }
-            if (this.CraftId.Value != tmp.CraftId.Value) { return false; }
-            if (this.ObjectKindId.Value != tmp.ObjectKindId.Value) { return false; }
-            if (this.ValueKindId.Value != tmp.ValueKindId.Value) { return false; }
-            // Value is a double compared exactly.
-            if (this.Value.Value != tmp.Value.Value) { return false; }
-            if (this.Deleted.Value != tmp.Deleted.Value) { return false; }
-
-            return true;
-        }
-		
-        #endregion
     }
 }

@@ -1,4 +1,3 @@
-using System.Linq;
 using DbInterfaceDotNet.Provider;
 
 namespace arDotNet.Provider.Cad
@@ -50,32 +49,6 @@ namespace arDotNet.Provider.Cad
 
         }
 
-        #endregion
-
-
-        #region Methods
-		
-        /// <summary>
-        /// Equal only when the table name and all three columns match; the picture is compared
-        /// byte by byte, with null equal to an empty blob.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectCadPicture tmp = obj as DataObjectCadPicture;
-            if (tmp == null) { return false; }
-
-            // The id is read through its DataFieldInteger base so only the integer value is
-            // compared.
-            if (((DataFieldInteger)this.PictureId).Value != ((DataFieldInteger)tmp.PictureId).Value) { return false; }
-            if (this.PictureSize.Value != tmp.PictureSize.Value) { return false; }
-            if (!(this.Picture.Value ?? new byte[0]).SequenceEqual(tmp.Picture.Value ?? new byte[0])) { return false; }
-
-            return true;
-        }
-		
         #endregion
     }
 }

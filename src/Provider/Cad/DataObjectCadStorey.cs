@@ -91,37 +91,5 @@ namespace arDotNet.Provider.Cad
         }
 
         #endregion
-
-
-        #region Methods
-		
-        /// <summary>
-        /// Equal only when the table name and all nine columns match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectCadStorey tmp = obj as DataObjectCadStorey;
-            if (tmp == null) { return false; }
-
-            if (this.BuildingId.Value != tmp.BuildingId.Value) { return false; }
-            // The id is read through its DataFieldInteger base so only the integer value is
-            // compared.
-            if (((DataFieldInteger)this.StoreyId).Value != ((DataFieldInteger)tmp.StoreyId).Value) { return false; }
-            if (this.Number.Value != tmp.Number.Value) { return false; }
-            if (this.Name.Value != tmp.Name.Value) { return false; }
-            // The lengths are doubles compared exactly.
-            if (this.Height.Value != tmp.Height.Value) { return false; }
-            if (this.Start.Value != tmp.Start.Value) { return false; }
-            if (this.RawHeight.Value != tmp.RawHeight.Value) { return false; }
-            if (this.FloorWidth.Value != tmp.FloorWidth.Value) { return false; }
-            if (this.CeilingWidth.Value != tmp.CeilingWidth.Value) { return false; }
-
-            return true;
-        }
-		
-        #endregion
     }
 }

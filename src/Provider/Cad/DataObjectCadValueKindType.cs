@@ -43,29 +43,5 @@ namespace arDotNet.Provider.Cad
         }
 
         #endregion
-
-
-        #region Methods
-		
-        /// <summary>
-        /// Equal only when the table name, ValueKindId and Type all match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectCadValueKindType tmp = obj as DataObjectCadValueKindType;
-            if (tmp == null) { return false; }
-
-            // The id is read through its DataFieldInteger base so only the integer value is
-            // compared.
-            if (((DataFieldInteger)this.ValueKindId).Value != ((DataFieldInteger)tmp.ValueKindId).Value) { return false; }
-            if (this.Type.Value != tmp.Type.Value) { return false; }
-
-            return true;
-        }
-		
-        #endregion
     }
 }

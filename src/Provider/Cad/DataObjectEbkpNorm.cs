@@ -43,29 +43,5 @@ namespace arDotNet.Provider.Cad
         }
 
         #endregion
-
-
-        #region Methods
-		
-        /// <summary>
-        /// Equal only when the table name, NormId and Name all match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectEbkpNorm tmp = obj as DataObjectEbkpNorm;
-            if (tmp == null) { return false; }
-
-            // The id is read through its DataFieldInteger base so only the integer value is
-            // compared.
-            if (((DataFieldInteger)this.NormId).Value != ((DataFieldInteger)tmp.NormId).Value) { return false; }
-            if (this.Name.Value != tmp.Name.Value) { return false; }
-
-            return true;
-        }
-		
-        #endregion
     }
 }

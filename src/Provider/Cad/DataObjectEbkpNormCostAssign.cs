@@ -41,27 +41,5 @@ namespace arDotNet.Provider.Cad
         }
 
         #endregion
-
-
-        #region Methods
-		
-        /// <summary>
-        /// Equal only when the table name, NormId and AssignId all match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectEbkpNormCostAssign tmp = obj as DataObjectEbkpNormCostAssign;
-            if (tmp == null) { return false; }
-
-            if (this.NormId.Value != tmp.NormId.Value) { return false; }
-            if (this.AssignId.Value != tmp.AssignId.Value) { return false; }
-
-            return true;
-        }
-		
-        #endregion
     }
 }

@@ -41,27 +41,5 @@ namespace arDotNet.Provider.Cad
         }
 
         #endregion
-
-
-        #region Methods
-		
-        /// <summary>
-        /// Equal only when the table name, Version and NormId all match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectEbkpNormVersion tmp = obj as DataObjectEbkpNormVersion;
-            if (tmp == null) { return false; }
-
-            if (this.Version.Value != tmp.Version.Value) { return false; }
-            if (this.NormId.Value != tmp.NormId.Value) { return false; }
-
-            return true;
-        }
-		
-        #endregion
     }
 }

@@ -57,32 +57,5 @@ namespace arDotNet.Provider.Cad
         }
 
         #endregion
-
-
-        #region Methods
-		
-        /// <summary>
-        /// Equal only when the table name and all four columns match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectNorm tmp = obj as DataObjectNorm;
-            if (tmp == null) { return false; }
-
-            // The id is read through its DataFieldInteger base so only the integer value is
-            // compared.
-            if (((DataFieldInteger)this.NormId).Value != ((DataFieldInteger)tmp.NormId).Value) { return false; }
-            // String != is ordinal and case-sensitive; null equals null but not an empty string.
-            if (this.Name.Value != tmp.Name.Value) { return false; }
-            if (this.Description.Value != tmp.Description.Value) { return false; }
-            if (this.LanguageId.Value != tmp.LanguageId.Value) { return false; }
-
-            return true;
-        }
-		
-        #endregion
     }
 }

@@ -43,29 +43,5 @@ namespace arDotNet.Provider.Cad
         }
 
         #endregion
-
-
-        #region Methods
-		
-        /// <summary>
-        /// Equal only when the table name, ReportTextId and Name all match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectReportText tmp = obj as DataObjectReportText;
-            if (tmp == null) { return false; }
-
-            // The id is read through its DataFieldInteger base so only the integer value is
-            // compared.
-            if (((DataFieldInteger)this.ReportTextId).Value != ((DataFieldInteger)tmp.ReportTextId).Value) { return false; }
-            if (this.Name.Value != tmp.Name.Value) { return false; }
-
-            return true;
-        }
-		
-        #endregion
     }
 }

@@ -35,26 +35,5 @@ namespace arDotNet.Provider.Cad
         }
 
         #endregion
-
-
-        #region Methods
-		
-        /// <summary>
-        /// Equal only when all room use columns and Type match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // The room use columns are compared by the base class first.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectRoomCode tmp = obj as DataObjectRoomCode;
-            if (tmp == null) { return false; }
-
-            if (this.Type.Value != tmp.Type.Value) { return false; }
-
-            return true;
-        }
-		
-        #endregion
     }
 }

@@ -55,30 +55,5 @@ namespace arDotNet.Provider.Cad
         }
 
         #endregion
-
-
-        #region Methods
-		
-        /// <summary>
-        /// Equal only when the table name and all four columns match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectRoomUse tmp = obj as DataObjectRoomUse;
-            if (tmp == null) { return false; }
-
-            // String != is ordinal and case-sensitive; null equals null but not an empty string.
-            if (this.Code.Value != tmp.Code.Value) { return false; }
-            if (this.Text.Value != tmp.Text.Value) { return false; }
-            if (this.NormId.Value != tmp.NormId.Value) { return false; }
-            if (this.State.Value != tmp.State.Value) { return false; }
-
-            return true;
-        }
-		
-        #endregion
     }
 }
