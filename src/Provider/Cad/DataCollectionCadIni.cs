@@ -28,13 +28,5 @@ namespace arDotNet.Provider.Cad
         {
             return new DataObjectCadIni(this);
         }
-
-        public new DataObjectCadIni this[int index]
-        {
-            get
-            {
-                return (DataObjectCadIni)base[index];
-            }
-        }
     }
 }

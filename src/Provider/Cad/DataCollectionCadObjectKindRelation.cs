@@ -28,13 +28,5 @@ namespace arDotNet.Provider.Cad
         {
             return new DataObjectCadObjectKindRelation(this);
         }
-
-        public new DataObjectCadObjectKindRelation this[int index]
-        {
-            get
-            {
-                return (DataObjectCadObjectKindRelation)base[index];
-            }
-        }
     }
 }

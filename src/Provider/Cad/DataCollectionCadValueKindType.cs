@@ -32,13 +32,5 @@ namespace arDotNet.Provider.Cad
         {
             return new DataObjectCadValueKindType(this);
         }
-
-        public new DataObjectCadValueKindType this[int index]
-        {
-            get
-            {
-                return (DataObjectCadValueKindType)base[index];
-            }
-        }
     }
 }

@@ -32,13 +32,5 @@ namespace arDotNet.Provider.Cad
         {
             return new DataObjectEbkpNorm(this);
         }
-
-        public new DataObjectEbkpNorm this[int index]
-        {
-            get
-            {
-                return (DataObjectEbkpNorm)base[index];
-            }
-        }
     }
 }

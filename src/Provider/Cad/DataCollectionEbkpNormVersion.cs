@@ -32,13 +32,5 @@ namespace arDotNet.Provider.Cad
         {
             return new DataObjectEbkpNormVersion(this);
         }
-
-        public new DataObjectEbkpNormVersion this[int index]
-        {
-            get
-            {
-                return (DataObjectEbkpNormVersion)base[index];
-            }
-        }
     }
 }

@@ -32,13 +32,5 @@ namespace arDotNet.Provider.Cad
         {
             return new DataObjectReportText(this);
         }
-
-        public new DataObjectReportText this[int index]
-        {
-            get
-            {
-                return (DataObjectReportText)base[index];
-            }
-        }
     }
 }

@@ -14,23 +14,13 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public readonly DataFieldIntegerId Id;
 
-        /// <summary>
-        /// Data field "Name". 
-        /// </summary>
-        public readonly DataFieldString Name;
-
-        /// <summary>
-        /// Data field "Value". 
-        /// </summary>
-        public readonly DataFieldString Value;
-
 
         #endregion
 
         #region Constructor
 
         /// <summary>
-        /// One named setting with its text value.
+        /// One setting row; only its key Id is bound.
         /// </summary>
         public DataObjectCadIni(
             DataCollectionCadIni dataCollectionCadIni)
@@ -39,12 +29,6 @@ namespace arDotNet.Provider.Cad
             // Id data fields
             this.Id = new DataFieldIntegerId(
                 this, dataCollectionCadIni.DataProviderCadIni.Id);
-
-            // Custom data fields
-            this.Name = new DataFieldString(
-                this, dataCollectionCadIni.DataProviderCadIni.Name);
-            this.Value = new DataFieldString(
-                this, dataCollectionCadIni.DataProviderCadIni.Value);
 
 
         }

@@ -14,23 +14,13 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public readonly DataFieldIntegerId ObjectKindId;
 
-        /// <summary>
-        /// Data field "ParentObjectKindId". 
-        /// </summary>
-        public readonly DataFieldIntegerId ParentObjectKindId;
-
-        /// <summary>
-        /// Data field "RelationKind" (column RELATION_TYPE). 
-        /// </summary>
-        public readonly DataFieldInteger RelationKind;
-
 
         #endregion
 
         #region Constructor
 
         /// <summary>
-        /// Both kind ids are id fields, as in the provider.
+        /// Only the key ObjectKindId is bound.
         /// </summary>
         public DataObjectCadObjectKindRelation(
             DataCollectionCadObjectKindRelation dataCollectionCadObjectKindRelation)
@@ -39,12 +29,6 @@ namespace arDotNet.Provider.Cad
             // Id data fields
             this.ObjectKindId = new DataFieldIntegerId(
                 this, dataCollectionCadObjectKindRelation.DataProviderCadObjectKindRelation.ObjectKindId);
-            this.ParentObjectKindId = new DataFieldIntegerId(
-                this, dataCollectionCadObjectKindRelation.DataProviderCadObjectKindRelation.ParentObjectKindId);
-
-            // Custom data fields
-            this.RelationKind = new DataFieldInteger(
-                this, dataCollectionCadObjectKindRelation.DataProviderCadObjectKindRelation.RelationKind);
 
 
         }

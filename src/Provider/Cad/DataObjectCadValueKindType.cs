@@ -14,18 +14,13 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public readonly DataFieldIntegerId ValueKindId;
 
-        /// <summary>
-        /// Data field "Type". 
-        /// </summary>
-        public readonly DataFieldString Type;
-
 
         #endregion
 
         #region Constructor
 
         /// <summary>
-        /// ValueKindId is the only key field; Type is the type name of the value kind.
+        /// ValueKindId is the only key field, and the only field bound.
         /// </summary>
         public DataObjectCadValueKindType(
             DataCollectionCadValueKindType dataCollectionCadValueKindType)
@@ -34,10 +29,6 @@ namespace arDotNet.Provider.Cad
             // Id data fields
             this.ValueKindId = new DataFieldIntegerId(
                 this, dataCollectionCadValueKindType.DataProviderCadValueKindType.ValueKindId);
-
-            // Custom data fields
-            this.Type = new DataFieldString(
-                this, dataCollectionCadValueKindType.DataProviderCadValueKindType.Type);
 
 
         }

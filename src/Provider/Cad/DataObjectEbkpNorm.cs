@@ -14,11 +14,6 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public readonly DataFieldIntegerId NormId;
 
-        /// <summary>
-        /// Data field "Name". 
-        /// </summary>
-        public readonly DataFieldString Name;
-
 
         #endregion
 
@@ -34,10 +29,6 @@ namespace arDotNet.Provider.Cad
             // Id data fields
             this.NormId = new DataFieldIntegerId(
                 this, dataCollectionEbkpNorm.DataProviderEbkpNorm.NormId);
-
-            // Custom data fields
-            this.Name = new DataFieldString(
-                this, dataCollectionEbkpNorm.DataProviderEbkpNorm.Name);
 
 
         }

@@ -14,18 +14,13 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public readonly DataFieldInteger Version;
 
-        /// <summary>
-        /// Data field "NormId". 
-        /// </summary>
-        public readonly DataFieldInteger NormId;
-
 
         #endregion
 
         #region Constructor
 
         /// <summary>
-        /// Version is the key; NormId is the cost norm of that catalogue version.
+        /// Version is the key, and the only field bound.
         /// </summary>
         public DataObjectEbkpNormVersion(
             DataCollectionEbkpNormVersion dataCollectionEbkpNormVersion)
@@ -34,8 +29,6 @@ namespace arDotNet.Provider.Cad
             // Custom data fields
             this.Version = new DataFieldInteger(
                 this, dataCollectionEbkpNormVersion.DataProviderEbkpNormVersion.Version);
-            this.NormId = new DataFieldInteger(
-                this, dataCollectionEbkpNormVersion.DataProviderEbkpNormVersion.NormId);
 
 
         }

@@ -14,11 +14,6 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public readonly DataFieldIntegerId ReportTextId;
 
-        /// <summary>
-        /// Data field "Name". 
-        /// </summary>
-        public readonly DataFieldString Name;
-
 
         #endregion
 
@@ -34,10 +29,6 @@ namespace arDotNet.Provider.Cad
             // Id data fields
             this.ReportTextId = new DataFieldIntegerId(
                 this, dataCollectionReportText.DataProviderReportText.ReportTextId);
-
-            // Custom data fields
-            this.Name = new DataFieldString(
-                this, dataCollectionReportText.DataProviderReportText.Name);
 
 
         }

@@ -12,8 +12,6 @@ namespace arDotNet.Provider.Cad
         #region Field-Definitions
 
         public readonly DefinitionFieldIntegerId Id;
-        public readonly DefinitionFieldString Name;
-        public readonly DefinitionFieldString Value;
 
         #endregion
 
@@ -21,8 +19,6 @@ namespace arDotNet.Provider.Cad
             : base(inDatabaseManager, "RMI_CAD_INI", "CadIni")
         {
             Id = new DefinitionFieldIntegerId(this, "ID");
-            Name = new DefinitionFieldString(this, "NAME", 255);
-            Value = new DefinitionFieldString(this, "VALUE", 255);
 
             KeyFields(Id);
         }

@@ -13,7 +13,6 @@ namespace arDotNet.Provider.Cad
         #region Field-Definitions
 
         public readonly DefinitionFieldIntegerId NormId;
-        public readonly DefinitionFieldString Name;
 
         #endregion
 
@@ -21,7 +20,6 @@ namespace arDotNet.Provider.Cad
             : base(inDatabaseManager, "RMI_EBKP_NORM", "EbkpNorm")
         {
             NormId = new DefinitionFieldIntegerId(this, "NORM_ID");
-            Name = new DefinitionFieldString(this, "NAME", 255);
 
             KeyFields(NormId);
         }

@@ -12,7 +12,6 @@ namespace arDotNet.Provider.Cad
         #region Field-Definitions
 
         public readonly DefinitionFieldIntegerId ReportTextId;
-        public readonly DefinitionFieldString Name;
 
         #endregion
 
@@ -20,7 +19,6 @@ namespace arDotNet.Provider.Cad
             : base(inDatabaseManager, "RMI_REPORT_TEXT", "ReportText")
         {
             ReportTextId = new DefinitionFieldIntegerId(this, "REPORT_TEXT_ID");
-            Name = new DefinitionFieldString(this, "NAME", 255);
 
             KeyFields(ReportTextId);
         }
