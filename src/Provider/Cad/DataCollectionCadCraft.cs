@@ -30,14 +30,6 @@ namespace arDotNet.Provider.Cad
             return new DataObjectCadCraft(this);
         }
 
-        public new DataObjectCadCraft this[int index]
-        {
-            get
-            {
-                return (DataObjectCadCraft)base[index];
-            }
-        }
-
         /// <summary>
         /// Loads the rows that delete a craft in any language of the list. An empty list leaves
         /// the collection empty.

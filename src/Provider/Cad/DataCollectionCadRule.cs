@@ -29,14 +29,6 @@ namespace arDotNet.Provider.Cad
             return new DataObjectCadRule(this);
         }
 
-        public new DataObjectCadRule this[int index]
-        {
-            get
-            {
-                return (DataObjectCadRule)base[index];
-            }
-        }
-
         /// <summary>
         /// All language rows of one rule.
         /// </summary>

@@ -31,14 +31,6 @@ namespace arDotNet.Provider.Cad
             return new DataObjectCadRuleParameter(this);
         }
 
-        public new DataObjectCadRuleParameter this[int index]
-        {
-            get
-            {
-                return (DataObjectCadRuleParameter)base[index];
-            }
-        }
-
         /// <summary>
         /// All parameters of one rule, in every language.
         /// </summary>

@@ -34,14 +34,6 @@ namespace arDotNet.Provider.Cad
             return new DataObjectLanguage(this);
         }
 
-        public new DataObjectLanguage this[int index]
-        {
-            get
-            {
-                return (DataObjectLanguage)base[index];
-            }
-        }
-
         /// <summary>
         /// Returns a new list of the loaded languages whose parent is languageId, and its count. A
         /// row that names itself as parent is not its own child.

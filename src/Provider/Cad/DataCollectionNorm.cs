@@ -33,14 +33,6 @@ namespace arDotNet.Provider.Cad
             return new DataObjectNorm(this);
         }
 
-        public new DataObjectNorm this[int index]
-        {
-            get
-            {
-                return (DataObjectNorm)base[index];
-            }
-        }
-
         /// <summary>
         /// Replaces the collection contents with the norms of one language.
         /// </summary>

@@ -33,14 +33,6 @@ namespace arDotNet.Provider.Cad
             return new DataObjectObjectAttrSel(this);
         }
 
-        public new DataObjectObjectAttrSel this[int index]
-        {
-            get
-            {
-                return (DataObjectObjectAttrSel)base[index];
-            }
-        }
-
         /// <summary>
         /// Replaces the collection contents with the row of one object kind and attribute pair, if
         /// it exists.

@@ -33,14 +33,6 @@ namespace arDotNet.Provider.Cad
             return new DataObjectObjectValueSel(this);
         }
 
-        public new DataObjectObjectValueSel this[int index]
-        {
-            get
-            {
-                return (DataObjectObjectValueSel)base[index];
-            }
-        }
-
         /// <summary>
         /// Replaces the collection contents with the row of one object kind and value kind pair, if
         /// it exists.
