@@ -30,12 +30,6 @@ namespace arDotNet.Ifc4
 		/// </summary>
 		private System.ComponentModel.Container components = null;
 
-		/// <summary>
-		/// Exposes the roof panel's representation group box under the same property name the door
-		/// panel uses.
-		/// </summary>
-		public utilUIDotNet.Controls.ControlGroupBox GroupBoxDoorRep { get { return this.userControlGroupBoxRoofRep;} }
-
 		#region Konstruktor
 		public UserControlSettingExportRoof()
 			: base()

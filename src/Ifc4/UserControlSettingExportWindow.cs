@@ -28,8 +28,6 @@ namespace arDotNet.Ifc4
 		/// </summary>
 		private System.ComponentModel.Container components = null;
 
-		public utilUIDotNet.Controls.ControlGroupBox GroupBoxWindowRep { get { return this.userControlGroupBoxWindowRep;} }
-
 		#region Konstruktor
 		public UserControlSettingExportWindow()
 			: base()
