@@ -93,7 +93,6 @@ namespace CadHost
             UserControlElementTreeItemData item = new UserControlElementTreeMgrAnalysisItemDataAcCalcStructure
             {
                 Text = cadDbKey + ": " + obj.DocuText.Value + (String.IsNullOrEmpty(kindName) ? "" : " (" + kindName + ")"),
-                Tag = objectId,
                 Expanded = true
             };
             form.Tree.AddItem(parent, item);
@@ -151,8 +150,7 @@ namespace CadHost
                 calc.LoadModification(projectId, variantId, ids[i], out cadDbKey, out type, out data, out dataSize);
                 form.Tree.AddItem(null, new UserControlElementTreeMgrAnalysisItemDataAcCalcModification
                 {
-                    Text = ids[i] + ": " + cadDbKey + " (Typ " + types[i] + ")",
-                    Tag = ids[i]
+                    Text = ids[i] + ": " + cadDbKey + " (Typ " + types[i] + ")"
                 });
             }
             form.Tree.Updating = false;

@@ -80,15 +80,6 @@ namespace utilUIDotNet.UserControls
             LayoutItems();
         }
 
-        public void ExpandAll(bool expanded)
-        {
-            bool wasUpdating = updating;
-            updating = true;
-            foreach (UserControlElementTreeItemData itemData in allItems)
-                if (itemData.Items.Count > 0) itemData.Expanded = expanded;
-            Updating = wasUpdating;
-        }
-
         internal void SelectItem(UserControlElementTreeItemData itemData, bool add)
         {
             foreach (UserControlElementTreeItemData other in allItems)

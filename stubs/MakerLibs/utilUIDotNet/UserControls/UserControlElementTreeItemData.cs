@@ -19,9 +19,6 @@ namespace utilUIDotNet.UserControls
         // Caption of the row; a "GROUP#id#text" marker shows its text.
         public string Text { get; set; } = "";
 
-        // Whatever the caller keeps with the node.
-        public object Tag { get; set; }
-
         public IList<UserControlElementTreeItemData> Items { get { return items.AsReadOnly(); } }
 
         internal List<UserControlElementTreeItemData> ItemList { get { return items; } }
