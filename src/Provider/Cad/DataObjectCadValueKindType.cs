@@ -14,18 +14,13 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public readonly DataFieldIntegerId ValueKindId;
 
-        /// <summary>
-        /// Data field "Type". 
-        /// </summary>
-        public readonly DataFieldString Type;
-
 
         #endregion
 
         #region Constructor
 
         /// <summary>
-        /// ValueKindId is the only key field; Type is the type name of the value kind.
+        /// ValueKindId is the only key field, and the only field bound.
         /// </summary>
         public DataObjectCadValueKindType(
             DataCollectionCadValueKindType dataCollectionCadValueKindType)
@@ -35,37 +30,9 @@ namespace arDotNet.Provider.Cad
             this.ValueKindId = new DataFieldIntegerId(
                 this, dataCollectionCadValueKindType.DataProviderCadValueKindType.ValueKindId);
 
-            // Custom data fields
-            this.Type = new DataFieldString(
-                this, dataCollectionCadValueKindType.DataProviderCadValueKindType.Type);
-
 
         }
 
-        #endregion
-
-
-        #region Methods
-		
-        /// <summary>
-        /// Equal only when the table name, ValueKindId and Type all match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectCadValueKindType tmp = obj as DataObjectCadValueKindType;
-            if (tmp == null) { return false; }
-
-            // The id is read through its DataFieldInteger base so only the integer value is
-            // compared.
-            if (((DataFieldInteger)this.ValueKindId).Value != ((DataFieldInteger)tmp.ValueKindId).Value) { return false; }
-            if (this.Type.Value != tmp.Type.Value) { return false; }
-
-            return true;
-        }
-		
         #endregion
     }
 }

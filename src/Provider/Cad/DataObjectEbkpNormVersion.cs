@@ -14,18 +14,13 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public readonly DataFieldInteger Version;
 
-        /// <summary>
-        /// Data field "NormId". 
-        /// </summary>
-        public readonly DataFieldInteger NormId;
-
 
         #endregion
 
         #region Constructor
 
         /// <summary>
-        /// Version is the key; NormId is the cost norm of that catalogue version.
+        /// Version is the key, and the only field bound.
         /// </summary>
         public DataObjectEbkpNormVersion(
             DataCollectionEbkpNormVersion dataCollectionEbkpNormVersion)
@@ -34,34 +29,10 @@ namespace arDotNet.Provider.Cad
             // Custom data fields
             this.Version = new DataFieldInteger(
                 this, dataCollectionEbkpNormVersion.DataProviderEbkpNormVersion.Version);
-            this.NormId = new DataFieldInteger(
-                this, dataCollectionEbkpNormVersion.DataProviderEbkpNormVersion.NormId);
 
 
         }
 
-        #endregion
-
-
-        #region Methods
-		
-        /// <summary>
-        /// Equal only when the table name, Version and NormId all match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectEbkpNormVersion tmp = obj as DataObjectEbkpNormVersion;
-            if (tmp == null) { return false; }
-
-            if (this.Version.Value != tmp.Version.Value) { return false; }
-            if (this.NormId.Value != tmp.NormId.Value) { return false; }
-
-            return true;
-        }
-		
         #endregion
     }
 }

@@ -14,11 +14,6 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public readonly DataFieldIntegerId ReportTextId;
 
-        /// <summary>
-        /// Data field "Name". 
-        /// </summary>
-        public readonly DataFieldString Name;
-
 
         #endregion
 
@@ -35,37 +30,9 @@ namespace arDotNet.Provider.Cad
             this.ReportTextId = new DataFieldIntegerId(
                 this, dataCollectionReportText.DataProviderReportText.ReportTextId);
 
-            // Custom data fields
-            this.Name = new DataFieldString(
-                this, dataCollectionReportText.DataProviderReportText.Name);
-
 
         }
 
-        #endregion
-
-
-        #region Methods
-		
-        /// <summary>
-        /// Equal only when the table name, ReportTextId and Name all match.
-        /// </summary>
-        public override bool IsEqualTo(DataObjectTableCad obj)
-        {
-            // Rejects rows from other tables before the cast below.
-            if (!base.IsEqualTo(obj)) { return false; }
-
-            DataObjectReportText tmp = obj as DataObjectReportText;
-            if (tmp == null) { return false; }
-
-            // The id is read through its DataFieldInteger base so only the integer value is
-            // compared.
-            if (((DataFieldInteger)this.ReportTextId).Value != ((DataFieldInteger)tmp.ReportTextId).Value) { return false; }
-            if (this.Name.Value != tmp.Name.Value) { return false; }
-
-            return true;
-        }
-		
         #endregion
     }
 }
