@@ -72,15 +72,19 @@ CREATE TABLE ar_bs_sewer_dims (
     PRIMARY KEY (SEWER_DIMS_ID)
 );
 
-CREATE FUNCTION ar_bs_sewer_dims_next_id() RETURNS trigger AS $$
+-- The trigger of the three tables: its argument names the id column.
+CREATE FUNCTION ar_next_id() RETURNS trigger AS $$
+DECLARE
+    next_id integer;
 BEGIN
-    IF NEW.SEWER_DIMS_ID IS NULL THEN
-        NEW.SEWER_DIMS_ID := (SELECT COALESCE(MAX(SEWER_DIMS_ID), 0) + 1 FROM ar_bs_sewer_dims);
+    IF to_jsonb(NEW) ->> TG_ARGV[0] IS NULL THEN
+        EXECUTE format('SELECT COALESCE(MAX(%I), 0) + 1 FROM %I', TG_ARGV[0], TG_TABLE_NAME) INTO next_id;
+        NEW := jsonb_populate_record(NEW, jsonb_build_object(TG_ARGV[0], next_id));
     END IF;
     RETURN NEW;
 END;
 $$ LANGUAGE plpgsql;
-CREATE TRIGGER ar_bs_sewer_dims_next_id BEFORE INSERT ON ar_bs_sewer_dims FOR EACH ROW EXECUTE FUNCTION ar_bs_sewer_dims_next_id();
+CREATE TRIGGER ar_bs_sewer_dims_next_id BEFORE INSERT ON ar_bs_sewer_dims FOR EACH ROW EXECUTE FUNCTION ar_next_id('sewer_dims_id');
 
 -- Data exchange import: parameters for imported doors and windows, door symbols and wall kinds.
 CREATE TABLE ar_imp_door (
@@ -103,15 +107,7 @@ CREATE TABLE ar_imp_doorsymbol (
     PRIMARY KEY (ID)
 );
 
-CREATE FUNCTION ar_imp_doorsymbol_next_id() RETURNS trigger AS $$
-BEGIN
-    IF NEW.ID IS NULL THEN
-        NEW.ID := (SELECT COALESCE(MAX(ID), 0) + 1 FROM ar_imp_doorsymbol);
-    END IF;
-    RETURN NEW;
-END;
-$$ LANGUAGE plpgsql;
-CREATE TRIGGER ar_imp_doorsymbol_next_id BEFORE INSERT ON ar_imp_doorsymbol FOR EACH ROW EXECUTE FUNCTION ar_imp_doorsymbol_next_id();
+CREATE TRIGGER ar_imp_doorsymbol_next_id BEFORE INSERT ON ar_imp_doorsymbol FOR EACH ROW EXECUTE FUNCTION ar_next_id('id');
 
 CREATE TABLE ar_imp_wall (
     ID integer NOT NULL,
@@ -120,15 +116,7 @@ CREATE TABLE ar_imp_wall (
     PRIMARY KEY (ID)
 );
 
-CREATE FUNCTION ar_imp_wall_next_id() RETURNS trigger AS $$
-BEGIN
-    IF NEW.ID IS NULL THEN
-        NEW.ID := (SELECT COALESCE(MAX(ID), 0) + 1 FROM ar_imp_wall);
-    END IF;
-    RETURN NEW;
-END;
-$$ LANGUAGE plpgsql;
-CREATE TRIGGER ar_imp_wall_next_id BEFORE INSERT ON ar_imp_wall FOR EACH ROW EXECUTE FUNCTION ar_imp_wall_next_id();
+CREATE TRIGGER ar_imp_wall_next_id BEFORE INSERT ON ar_imp_wall FOR EACH ROW EXECUTE FUNCTION ar_next_id('id');
 
 -- Room uses and room codes after DIN 277 (copied by the converter, not shown by the editor).
 CREATE TABLE ar_room_277_codes (
