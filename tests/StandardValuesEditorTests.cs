@@ -306,14 +306,7 @@ namespace arDotNet.Tests
 
         private static object Scalar(string sql, params object[] values)
         {
-            using (OdbcConnection connection = new OdbcConnection(TestDatabase.ConnectionString))
-            using (OdbcCommand command = new OdbcCommand(sql, connection))
-            {
-                foreach (object value in values)
-                    command.Parameters.AddWithValue("p" + command.Parameters.Count, value);
-                connection.Open();
-                return command.ExecuteScalar();
-            }
+            return TestDatabase.Scalar(TestDatabase.Dsn, sql, values);
         }
     }
 }

@@ -33,19 +33,27 @@ namespace arDotNet.Tests
         }
 
         /// <summary>
-        /// The integer N that a SELECT ... AS N gives for the ? parameters, read on a connection of
-        /// its own, so that it sees only what was committed.
+        /// The first value that sql gives for the ? parameters, read on a connection of its own to the
+        /// DSN, so that it sees only what was committed.
         /// </summary>
-        public static int Count(string sql, params object[] parameters)
+        public static object Scalar(string dsn, string sql, params object[] parameters)
         {
-            using (OdbcConnection connection = new OdbcConnection(ConnectionString))
+            using (OdbcConnection connection = new OdbcConnection("DSN=" + dsn))
             using (OdbcCommand command = new OdbcCommand(sql, connection))
             {
                 foreach (object parameter in parameters)
                     command.Parameters.AddWithValue("p" + command.Parameters.Count, parameter);
                 connection.Open();
-                return Convert.ToInt32(command.ExecuteScalar());
+                return command.ExecuteScalar();
             }
+        }
+
+        /// <summary>
+        /// The integer N that a SELECT ... AS N gives in the test database (see Scalar).
+        /// </summary>
+        public static int Count(string sql, params object[] parameters)
+        {
+            return Convert.ToInt32(Scalar(Dsn, sql, parameters));
         }
 
         /// <summary>
