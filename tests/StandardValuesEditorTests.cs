@@ -75,10 +75,10 @@ namespace arDotNet.Tests
                 Edit(shafts, shafts.Rows.Count - 1, 2, "180");
                 message = CloseMessageBox(() => MoveTo(shafts, 0));
 
-                // An edit still in the current row when the dialog is closed.
+                // An edit still in the row the grid starts on when the dialog is closed.
                 Press(form, "buttonWall");
                 walls = Grid(form, "ar_wall_std_width").GridView;
-                Edit(walls, walls.Rows.Cast<DataGridViewRow>().First(row => Convert.ToDecimal(row.Cells[0].Value) == 0.3m).Index, 0, "0.32");
+                Edit(walls, 0, 0, "0.32");
             });
 
             Assert.Contains("0.175", widths);

@@ -316,6 +316,7 @@ namespace utilUIDotNet.UserControls
         protected override void OnLeave(EventArgs e)
         {
             if (gridView.IsCurrentCellInEditMode) gridView.EndEdit();
+            if (BindingManager != null) BindingManager.EndCurrentEdit();
             base.OnLeave(e);
             SaveChanges();
         }
@@ -333,6 +334,7 @@ namespace utilUIDotNet.UserControls
         void Form_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (gridView.IsCurrentCellInEditMode) gridView.EndEdit();
+            if (BindingManager != null) BindingManager.EndCurrentEdit();
             SaveChanges();
         }
     }
