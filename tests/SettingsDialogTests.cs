@@ -139,8 +139,14 @@ namespace arDotNet.Tests
         {
             Ifc4.FormIfc4ImportSetting form = new Ifc4.FormIfc4ImportSetting();
             form.SpaceCreateType = 3;
+            int loaded = 0;
             ShowAndPressOk(form, "controlButtonOk", () =>
-                Find<UserControlRadioButton>(form, "UserControlSettingImportGeneral", "userControlRadioButtonCodingLevel2").Checked = true);
+            {
+                // Below level 2 the stored space type is shown as it is.
+                loaded = form.SpaceCreateType;
+                Find<UserControlRadioButton>(form, "UserControlSettingImportGeneral", "userControlRadioButtonCodingLevel2").Checked = true;
+            });
+            Assert.Equal(3, loaded);
             Assert.Equal("Allgemein,Raum,Stütze,Träger", Nodes(form));
             Assert.Equal(1, form.SpaceCreateType);
             Assert.False(Find<UserControlRadioButton>(form, "UserControlSettingImportSpace", "userControlRadioButtonParamSpaces").Enabled);

@@ -160,8 +160,8 @@ namespace arDotNet.Ifc4
     }
     /// <summary>
     /// CodingLevel 2 takes the wall node out of the tree and makes the space page ignore spaces,
-    /// with the parametric choice turned off. Any other level puts the wall node back at the end
-    /// and selects parametric spaces.
+    /// with the parametric choice turned off. Any other level turns the parametric choice on; when
+    /// it puts the wall node back at the end (the level was 2), it selects parametric spaces.
     /// </summary>
     public void UpdateCodingLevel()
     {
@@ -179,8 +179,8 @@ namespace arDotNet.Ifc4
           if (this.treeNodeWall.TreeView == null) {
             this.treeViewSetting.Nodes.Add( this.treeNodeWall );
             this.treeViewSetting.ExpandAll();
+            userControlSettingSpace.ParametricSpaces = true;
           }
-          userControlSettingSpace.ParametricSpaces = true;
           userControlSettingSpace.EnableUserControlRadioButtonParamSpaces( true );
         }
       }

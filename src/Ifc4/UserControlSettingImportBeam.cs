@@ -81,7 +81,7 @@ namespace arDotNet.Ifc4
       this.userControlRadioButtonComplete.Name = "userControlRadioButtonComplete";
       this.userControlRadioButtonComplete.Size = new System.Drawing.Size( 478, 25 );
       this.userControlRadioButtonComplete.TabIndex = 3;
-      this.userControlRadioButtonComplete.Value = ((short)(2));
+      this.userControlRadioButtonComplete.Value = ((short)(3));
       // 
       // userControlGroupBoxLevelOfDetail
       // 
