@@ -423,9 +423,9 @@ namespace arDotNet.Provider.Cad
                 throw;
             }
 
-            // Relations are deleted after the main block, each in its own transaction and not in
-            // the caller's transaction. So they are removed even if the caller's transaction is
-            // later cancelled.
+            // Relations are deleted after the main block, each in a transaction of its own. That
+            // transaction joins the caller's, so a later cancel of the caller's transaction
+            // restores them too.
             foreach (int objectId in objectIdList)
             {
 		        DeleteObjectRelations(objectId);

@@ -234,7 +234,7 @@ namespace arDotNet.Provider.Cad
                 // The first key opens the IN list inside quotes, and each further key is escaped
                 // and quoted the same way.
                 strBuilder.AppendFormat(" AND RMI_CAD_OBJECT.CAD_ID IN ('{0}'", EscapeSqlString(cadDbKeyList[0]));
-                for (int id = 0; id < cadDbKeyList.Count; id++)
+                for (int id = 1; id < cadDbKeyList.Count; id++)
                 {
                     strBuilder.AppendFormat(", '{0}'", EscapeSqlString(cadDbKeyList[id]));
                 }

@@ -548,8 +548,7 @@ namespace arDotNet.Provider.Cad
                 // Values are stored as doubles, so they are rounded back to whole numbers.
                 majorVersion = Convert.ToInt32(Math.Round(dbValue));
 
-                found = GetDbProperty(GetVersionMinor(ext), out dbValue);
-                if (found)
+                if (GetDbProperty(GetVersionMinor(ext), out dbValue))
                     minorVersion = Convert.ToInt32(Math.Round(dbValue));
             }
             else if (!ext)
@@ -562,7 +561,7 @@ namespace arDotNet.Provider.Cad
                 {
                     // EPSILON keeps a stored 4.0 that reads back as 3.9999999 from flooring to 3.
                     majorVersion = Convert.ToInt32(Math.Floor(dbValue + EPSILON));
-                    minorVersion = Convert.ToInt32(Math.Round((dbValue - Math.Truncate(dbValue)) * 100));
+                    minorVersion = Convert.ToInt32(Math.Round((dbValue - majorVersion) * 100));
                 }
             }
             return found;
