@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data.Odbc;
 using System.Linq;
 using System.Reflection;
@@ -151,6 +152,9 @@ namespace arDotNet.Tests
                 DataObjectRoomUse neutral = new DataObjectRoomUse(db.NewDataCollectionRoomUse());
                 neutral.Code.Value = "U7.1"; neutral.Text.Value = "Werkstatt"; neutral.NormId.Value = 0; neutral.State.Value = (int)eRoomUseStates.User;
                 neutral.Save(db.NewTransaction());
+                neutral = new DataObjectRoomUse(db.NewDataCollectionRoomUse());
+                neutral.Code.Value = "U7.4"; neutral.Text.Value = "Lager"; neutral.NormId.Value = 0; neutral.State.Value = (int)eRoomUseStates.User;
+                neutral.Save(db.NewTransaction());
                 DataObjectRoomCode neutralCode = new DataObjectRoomCode(db.NewDataCollectionRoomCode());
                 neutralCode.Code.Value = "U7.3"; neutralCode.Text.Value = "Werkstätten"; neutralCode.NormId.Value = 0; neutralCode.Type.Value = 2;
                 neutralCode.Save(db.NewTransaction());
@@ -166,6 +170,10 @@ namespace arDotNet.Tests
                     MoveTo(useGrid, RowIndex(useGrid, "U7.1"));
                     Edit(useGrid, RowIndex(useGrid, "U7.1"), 1, "Grosse Werkstatt");
                     MoveTo(useGrid, RowIndex(useGrid, "U7.2"));
+                    Key(useGrid, Keys.Delete);
+                    // Sorted by code, last first, a neutral row is hidden for the active norm alone.
+                    useGrid.Sort(useGrid.Columns[0], ListSortDirection.Descending);
+                    MoveTo(useGrid, RowIndex(useGrid, "U7.4"));
                     Key(useGrid, Keys.Delete);
 
                     Press(form, "buttonRoomUse");
@@ -188,8 +196,8 @@ namespace arDotNet.Tests
 
             Assert.Contains("U7.1=Werkstatt", shownBefore);
             Assert.Contains("U7.1=Grosse Werkstatt", shownAfter);
-            Assert.DoesNotContain(shownAfter, row => row.StartsWith("U7.2="));
-            Assert.Equal(new[] { "U7.1|Werkstatt|0|0", "U7.1|Grosse Werkstatt|3|0", "U7.2|Atelier|3|1" }, uses);
+            Assert.DoesNotContain(shownAfter, row => row.StartsWith("U7.2=") || row.StartsWith("U7.4="));
+            Assert.Equal(new[] { "U7.1|Werkstatt|0|0", "U7.1|Grosse Werkstatt|3|0", "U7.2|Atelier|3|1", "U7.4|Lager|0|0", "U7.4|Lager|3|1" }, uses);
             Assert.Equal(new[] { "U7.3|Werkstätten|0|0|2", "U7.3.1|Werkbank|3|0|3" }, codes);
         }
 

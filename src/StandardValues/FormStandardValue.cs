@@ -139,7 +139,9 @@ namespace arDotNet.StandardValues
 			if (visible) {
 				SetGridViewCommons(gridView, table_name, left, top, width, height);
 				// Builds a fresh connection each time the view is opened, pointing the grid's
-				// adapter at the chosen table.
+				// adapter at the chosen table; the one it had before is released.
+				if (gridView.DataAdapter.SelectCommand != null)
+					gridView.DataAdapter.SelectCommand.Connection.Dispose();
 				gridView.DataAdapter.SelectCommand = new OdbcCommand("Select * from " + 
 										table_name, new OdbcConnection(OdbcConnectionString));
 				// Daten auffüllen:

@@ -74,10 +74,12 @@ namespace arDotNet.StandardValues
                 dataCollection.Select(arDotNet.Provider.Cad.DB.Get().NormList);
                 foreach (DataGridViewRow dataGridViewRow in GridView.SelectedRows)
                 {
-                    // The row has to be hidden before Delete, because a deleted DataRow throws
-                    // when its current values are read.
-                    HideDataRow(dataCollection, dataTable.Rows[dataGridViewRow.Index]);
-                    dataTable.Rows[dataGridViewRow.Index].Delete();
+                    // The table row is the one the grid row shows, whatever the grid's order. It
+                    // has to be hidden before Delete, because a deleted DataRow throws when its
+                    // current values are read.
+                    DataRow dataRow = ((DataRowView)dataGridViewRow.DataBoundItem).Row;
+                    HideDataRow(dataCollection, dataRow);
+                    dataRow.Delete();
                 }
                 transaction.Commit();
                 return true;
@@ -105,7 +107,12 @@ namespace arDotNet.StandardValues
                     if (dataRow.RowState.HasFlag(DataRowState.Added) || dataRow.RowState.HasFlag(DataRowState.Modified))
                         SaveDataRow(dataCollection, dataRow);
                     else if(dataRow.RowState.HasFlag(DataRowState.Deleted) || dataRow.RowState.HasFlag(DataRowState.Detached))
+                    {
+                        // Only the change set's copy of a deleted row is restored, so that its
+                        // values can be read.
+                        dataRow.RejectChanges();
                         HideDataRow(dataCollection, dataRow);
+                    }
                 }
                    
 
@@ -162,8 +169,12 @@ namespace arDotNet.StandardValues
         {
             if (dataCollection != null && dataRow != null)
             {
-                // If no entry has this code, dataObject is null and nothing is saved.
+                // If no entry has this code, dataObject is null and nothing is saved. As in
+                // SaveDataRow, an entry of another standard is left untouched, and the active
+                // standard gets a new hidden entry with the same code.
                 DataObjectRoomUse dataObject = FindDataObject(dataCollection, dataRow);
+                if (dataObject != null && dataObject.NormId.Value != arDotNet.Provider.Cad.DB.Get().Norm.Id)
+                    dataObject = NewDataObject(dataCollection);
 
                 if (SetDataObjectValues(dataObject, dataRow, eRoomUseStates.Hidden))
                 {

@@ -1,6 +1,6 @@
 // Stand-in for the maker's utilUIDotNet library (utilUIDotNet.UserControls.UserControlDataGridView): a grid
 // over the DataTable `dataTable` with a title line above it. Only the columns added with AddColumn or
-// AddAllColumns are shown (not sortable, so grid row i is table row i). It writes the user's work back by
+// AddAllColumns are shown; a click on a column header sorts by it. It writes the user's work back by
 // itself: when the user moves to another row, leaves the control or closes its form, the pending changes go
 // to Update(dataTable.GetChanges()). The Delete key (outside cell editing) goes to Delete(); when Delete()
 // leaves the job to the base, the selected rows are deleted from the table and the deletions go to
@@ -117,8 +117,6 @@ namespace utilUIDotNet.UserControls
             column.DataPropertyName = dataColumn.ColumnName;
             column.HeaderText = TrtMsg.TranslateText(dataColumn.Caption);
             column.ValueType = dataColumn.DataType;
-            // Row indices of the grid stay those of the table.
-            column.SortMode = DataGridViewColumnSortMode.NotSortable;
             column.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             gridView.Columns.Add(column);
         }
@@ -188,8 +186,8 @@ namespace utilUIDotNet.UserControls
             SaveChanges();
             bool deleted;
             saving = true;
-            // The grid keeps showing deleted rows until the deletion is done, so that its row indices stay those
-            // of the table (a subclass deletes dataTable.Rows[gridRow.Index] for each selected row).
+            // The grid keeps showing deleted rows until the deletion is done, so that each selected grid row keeps
+            // showing its table row while a subclass deletes the selected rows one by one.
             DataView view = BindingManager == null ? null : BindingManager.List as DataView;
             DataViewRowState rowStateFilter = view == null ? DataViewRowState.CurrentRows : view.RowStateFilter;
             if (view != null)
