@@ -60,7 +60,7 @@ namespace arDotNet.Provider.Cad
             {
                 StringBuilder condition = new StringBuilder();
                 condition.AppendFormat("({0} IN ({1}", ObjectId.FullName, objectIdList[0]);
-                for (int i = 0; i < objectIdList.Count; i++)
+                for (int i = 1; i < objectIdList.Count; i++)
                 {
                     condition.AppendFormat(", {0}", objectIdList[i]);
                 }

@@ -42,10 +42,9 @@ namespace arDotNet.Provider.Cad
 			if (objectAttributeIdList.Count > 0)
 			{
 				StringBuilder condition = new StringBuilder();
-				// The first id is written here and again by the loop starting at 0, so it appears
-				// twice; a repeated value in IN does not change which rows match.
+				// The first id is written here and each further id by the loop.
 				condition.AppendFormat("({0} IN ({1}", this.ObjectAttributeId.FullName, objectAttributeIdList[0]);
-				for (int i = 0; i < objectAttributeIdList.Count; ++i)
+				for (int i = 1; i < objectAttributeIdList.Count; ++i)
 				{
 					condition.AppendFormat(", {0}", objectAttributeIdList[i]);
 				}

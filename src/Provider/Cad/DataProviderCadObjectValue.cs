@@ -41,7 +41,7 @@ namespace arDotNet.Provider.Cad
             {
                 StringBuilder condition = new StringBuilder();
                 condition.AppendFormat("({0} IN ({1}", ObjectValueId.FullName, objectValueIdList[0]);
-                for (int i = 0; i < objectValueIdList.Count; i++)
+                for (int i = 1; i < objectValueIdList.Count; i++)
                 {
                     condition.AppendFormat(", {0}", objectValueIdList[i]);
                 }
