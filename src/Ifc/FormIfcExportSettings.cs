@@ -34,10 +34,9 @@ namespace arDotNet.Ifc
         private utilUIDotNet.UserControls.UserControlCheckBox userControlCheckBoxGrouped;
 
         /// <summary>
-        /// Exposes the roof panel's representation group box under the same property name the door
-        /// panel uses.
+        /// Exposes the roof panel's representation group box.
         /// </summary>
-        public utilUIDotNet.Controls.ControlGroupBox GroupBoxDoorRep
+        public utilUIDotNet.Controls.ControlGroupBox GroupBoxRoofRep
         {
             get
             {

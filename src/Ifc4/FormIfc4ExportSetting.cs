@@ -29,12 +29,12 @@ namespace arDotNet.Ifc4
 			// Image für Tree einfügen
 			int imageSize = utilUIDotNet.utilUI.DpiScale.ScaledValue(20);
 			utilUIDotNet.Util.ResourceImageList rImageList = utilUIDotNet.utilUI.ResourceImageList;
-			int windowIndex   = rImageList.AddResource("gear_wheel_" , imageSize, utilUIDotNet.utilUI.Colors.TransparencyImage);
+			int generalIndex  = rImageList.AddResource("gear_wheel_" , imageSize, utilUIDotNet.utilUI.Colors.TransparencyImage);
 			int spaceIndex    = rImageList.AddResource("room_"       , imageSize, utilUIDotNet.utilUI.Colors.TransparencyImage);
 			int wallIndex     = rImageList.AddResource("wall_"       , imageSize, utilUIDotNet.utilUI.Colors.TransparencyImage);
 			int doorIndex     = rImageList.AddResource("door_"       , imageSize, utilUIDotNet.utilUI.Colors.TransparencyImage);
 			int roofIndex     = rImageList.AddResource("roof_"       , imageSize, utilUIDotNet.utilUI.Colors.TransparencyImage);
-			int windwosIndex  = rImageList.AddResource("window_"     , imageSize, utilUIDotNet.utilUI.Colors.TransparencyImage);
+			int windowIndex   = rImageList.AddResource("window_"     , imageSize, utilUIDotNet.utilUI.Colors.TransparencyImage);
 			int proxyIndex    = rImageList.AddResource("pb3d_free_"  , imageSize, utilUIDotNet.utilUI.Colors.TransparencyImage);
 
 			// The images loaded from the designer resources are dropped and replaced by images
@@ -43,12 +43,12 @@ namespace arDotNet.Ifc4
 			this.imageListTree.ImageSize  = new System.Drawing.Size(imageSize, imageSize);
 			// The add order here, not the order of the AddResource calls, fixes the indices, so
 			// roof ends up at 2 and wall at 3.
-			this.imageListTree.Images.Add(rImageList[windowIndex  ]);
+			this.imageListTree.Images.Add(rImageList[generalIndex ]);
 			this.imageListTree.Images.Add(rImageList[spaceIndex   ]);
 			this.imageListTree.Images.Add(rImageList[roofIndex    ]);
 			this.imageListTree.Images.Add(rImageList[wallIndex    ]);
 			this.imageListTree.Images.Add(rImageList[doorIndex    ]);
-			this.imageListTree.Images.Add(rImageList[windwosIndex ]);
+			this.imageListTree.Images.Add(rImageList[windowIndex  ]);
 			this.imageListTree.Images.Add(rImageList[proxyIndex   ]);
 
 			// Zellen mit den User Controls plaziert
@@ -217,7 +217,7 @@ namespace arDotNet.Ifc4
 			this.Close();
 		}
 
-		private void FormIfcExportSetting_Load(object sender, System.EventArgs e)
+		private void FormIfc4ExportSetting_Load(object sender, System.EventArgs e)
 		{
 			this.UpdateData();
 		}
@@ -346,7 +346,7 @@ namespace arDotNet.Ifc4
 			this.Name = "FormIfc4ExportSetting";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "CAD#2159#Einstellungen";
-			this.Load += new System.EventHandler(this.FormIfcExportSetting_Load);
+			this.Load += new System.EventHandler(this.FormIfc4ExportSetting_Load);
 			this.panelStatus.ResumeLayout(false);
 			this.splitContainerSetting.Panel1.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.splitContainerSetting)).EndInit();

@@ -85,7 +85,7 @@ namespace arDotNet.Ifc4
       int dimension = utilUI.DpiScale.ScaledValue( 20 );
       var resourceImageList = utilUI.ResourceImageList;
       int indexGeneral = resourceImageList.AddResource( "gear_wheel_", dimension, utilUI.Colors.TransparencyImage );
-      int indexHaum = resourceImageList.AddResource( "room_", dimension, utilUI.Colors.TransparencyImage );
+      int indexRaum = resourceImageList.AddResource( "room_", dimension, utilUI.Colors.TransparencyImage );
       int indexStuetze = resourceImageList.AddResource( "column_", dimension, utilUI.Colors.TransparencyImage );
       int indexTraeger = resourceImageList.AddResource( "grider_", dimension, utilUI.Colors.TransparencyImage );
       int indexWand = resourceImageList.AddResource( "wall_", dimension, utilUI.Colors.TransparencyImage );
@@ -97,7 +97,7 @@ namespace arDotNet.Ifc4
       imageListTree.Images.Clear();
       imageListTree.ImageSize = new Size( dimension, dimension );
       imageListTree.Images.Add( resourceImageList[indexGeneral] );
-      imageListTree.Images.Add( resourceImageList[indexHaum] );
+      imageListTree.Images.Add( resourceImageList[indexRaum] );
       imageListTree.Images.Add( resourceImageList[indexStuetze] );
       imageListTree.Images.Add( resourceImageList[indexTraeger] );
       imageListTree.Images.Add( resourceImageList[indexWand] );
@@ -233,7 +233,7 @@ namespace arDotNet.Ifc4
     {
       this.Close();
     }
-    private void FormIfcImportSetting_Load(
+    private void FormIfc4ImportSetting_Load(
       object sender,
       EventArgs e )
     {
@@ -377,7 +377,7 @@ namespace arDotNet.Ifc4
       this.Name = "FormIfc4ImportSetting";
       this.ShowInTaskbar = false;
       this.Text = "CAD#2159#Einstellungen";
-      this.Load += new System.EventHandler( this.FormIfcImportSetting_Load );
+      this.Load += new System.EventHandler( this.FormIfc4ImportSetting_Load );
       this.panelStatus.ResumeLayout( false );
       this.splitContainerSetting.Panel1.ResumeLayout( false );
       ((System.ComponentModel.ISupportInitialize) (this.splitContainerSetting)).EndInit();

@@ -102,7 +102,7 @@ namespace arDotNet.Manager
 
         #endregion
 
-        #region Excecute commands
+        #region Execute commands
 
         public override bool ExecuteToolStripDropDownItem(ToolStripDropDownItem toolStripDropDownItem)
         {

@@ -135,7 +135,7 @@ namespace arDotNet.Manager
 			SystemUtil.ExecuteCommand("", 3000, ":khd-ar", 99, "acshow highlight_pat_by_formulas");
 		}
 
-		#region utilites
+		#region utilities
 
 		/// <summary>
 		/// determine the docu-text contained in the selected list view items

@@ -240,14 +240,14 @@ namespace arDotNet.Provider.Cad
                     fs = new System.IO.FileStream(path, System.IO.FileMode.Open);
                     // The whole file is read into memory. The cast to int limits this to files
                     // below 2 GB.
-                    byte[] param = new byte[fs.Length];
+                    byte[] pictureData = new byte[fs.Length];
                     // The size stored is the byte count Read returned. A single Read on a file
                     // stream normally returns the full length.
-                    int picSize = fs.Read(param, 0, (int)fs.Length);
+                    int picSize = fs.Read(pictureData, 0, (int)fs.Length);
                     fs.Close();
                     fs = null;
 
-                    obj.Picture.Value = param;
+                    obj.Picture.Value = pictureData;
                     obj.PictureSize.Value = picSize;
                     obj.Save(transaction);
                     transaction.Commit();

@@ -482,16 +482,16 @@ namespace arDotNet.Provider.Cad
                 while (query.Read())
                 {
                     bool isError;
-                    int AttributeId = 0;
+                    int attributeId = 0;
                     int objectKindId = query.FieldAsInteger("OBJECT_KIND_ID", out isError);
                     // A pair is added only when both fields were read without error.
                     if (!isError)
                     {
-                        AttributeId = query.FieldAsInteger("ATTRIBUTE_ID", out isError);
+                        attributeId = query.FieldAsInteger("ATTRIBUTE_ID", out isError);
                     }
                     if (!isError)
                     {
-                        relations.Add(new Tuple<int, int>(objectKindId, AttributeId));
+                        relations.Add(new Tuple<int, int>(objectKindId, attributeId));
                     }
                 }
             }

@@ -51,7 +51,7 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public void GetBuildingIdList(int projectId, int variantId, ref List<int> buildingIdList)
         {
-            bool bOk;
+            bool isNull;
             int iBuildingId = 0;
             StringBuilder query = new StringBuilder();
             query.AppendFormat("SELECT DISTINCT {0} FROM {1} WHERE {2} = {3} AND {4} = {5}",
@@ -62,9 +62,9 @@ namespace arDotNet.Provider.Cad
             DatabaseQuery reply = this.DatabaseManager.DatabaseConnection.OpenQuery(query.ToString());
             while (reply.Read())
             {
-                iBuildingId = reply.FieldAsInteger(this.BuildingId.FieldName, out bOk);
+                iBuildingId = reply.FieldAsInteger(this.BuildingId.FieldName, out isNull);
                 // The flag is true for a null value, so only non-null ids are added.
-                if (!bOk)
+                if (!isNull)
                 {
                     buildingIdList.Add(iBuildingId);
                 }
@@ -77,7 +77,7 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public void GetBuildingList(int projectId, int variantId, ref List<int> buildingIdList, ref List<string> buildingNameList)
         {
-            bool bOk;
+            bool isNull;
             int iBuildingId = 0;
             string name;
             StringBuilder query = new StringBuilder();
@@ -90,8 +90,8 @@ namespace arDotNet.Provider.Cad
             DatabaseQuery reply = this.DatabaseManager.DatabaseConnection.OpenQuery(query.ToString());
             while (reply.Read())
             {
-                iBuildingId = reply.FieldAsInteger(this.BuildingId.FieldName, out bOk);
-                if (!bOk)
+                iBuildingId = reply.FieldAsInteger(this.BuildingId.FieldName, out isNull);
+                if (!isNull)
                 {
                     name = reply.FieldAsString(this.Name.FieldName);
                     buildingIdList.Add(iBuildingId);

@@ -79,9 +79,9 @@ namespace arDotNet.Provider.Cad
             DatabaseQuery reply = this.DatabaseManager.DatabaseConnection.OpenQuery(query);
             while (reply.Read())
             {
-                bool bOk;
-                int id = reply.FieldAsInteger(TypeId.FieldName, out bOk);
-                if (!bOk)
+                bool isNull;
+                int id = reply.FieldAsInteger(TypeId.FieldName, out isNull);
+                if (!isNull)
                 {
                     typeIdList.Add(id);
                 }
@@ -128,7 +128,7 @@ namespace arDotNet.Provider.Cad
         {
             if (storeyIdList.Count > 0 && objectKindIdList.Count > 0)
             {
-                bool bOk;
+                bool isNull;
                 int objectId = 0;
                 StringBuilder query = new StringBuilder();
                 query.AppendFormat("SELECT DISTINCT {0} FROM {1} WHERE {2} IN ({3}", 
@@ -151,8 +151,8 @@ namespace arDotNet.Provider.Cad
                 DatabaseQuery reply = this.DatabaseManager.DatabaseConnection.OpenQuery(query.ToString());
                 while (reply.Read())
                 {
-                    objectId = reply.FieldAsInteger(ObjectId.FieldName, out bOk);
-                    if (!bOk)
+                    objectId = reply.FieldAsInteger(ObjectId.FieldName, out isNull);
+                    if (!isNull)
                     {
                         objectIdList.Add(objectId);
                     }

@@ -58,7 +58,7 @@ namespace arDotNet.Provider.Cad
         {
             if (valueKindIdList.Count > 0)
             {
-                bool bOk;
+                bool isNull;
                 int id = 0;
                 StringBuilder query = new StringBuilder();
                 // The column is aliased to its plain field name so that FieldAsInteger can read it
@@ -73,8 +73,8 @@ namespace arDotNet.Provider.Cad
                 DatabaseQuery reply = this.DatabaseManager.DatabaseConnection.OpenQuery(query.ToString());
                 while (reply.Read())
                 {
-                    id = reply.FieldAsInteger(ValueKindId.FieldName, out bOk);
-                    if (!bOk && !usedValueKindIdList.Contains(id))
+                    id = reply.FieldAsInteger(ValueKindId.FieldName, out isNull);
+                    if (!isNull && !usedValueKindIdList.Contains(id))
                     {
                         usedValueKindIdList.Add(id);
                     }

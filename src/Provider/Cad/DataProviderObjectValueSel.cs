@@ -36,7 +36,7 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public void GetMissingObjectRelations(ref List<int> objectKindIdList , ref List<int> valueKindIdList)
         {
-            bool bOk = false;
+            bool isNull = false;
             int iValueKindId = 0;
             int iObjectKindId = 0;
             DatabaseQuery reply;
@@ -55,12 +55,12 @@ namespace arDotNet.Provider.Cad
             {
                 // The out flag is true when the field is null. A row is kept only when both fields
                 // are non-null.
-                iObjectKindId = reply.FieldAsInteger("OBJECT_KIND_ID", out bOk);
-                if(!bOk)
+                iObjectKindId = reply.FieldAsInteger("OBJECT_KIND_ID", out isNull);
+                if(!isNull)
                 {
-                    iValueKindId = reply.FieldAsInteger("VALUE_KIND_ID", out bOk);
+                    iValueKindId = reply.FieldAsInteger("VALUE_KIND_ID", out isNull);
                 }
-                if(!bOk)
+                if(!isNull)
                 {
                     objectKindIdList.Add(iObjectKindId);
                     valueKindIdList.Add(iValueKindId);
@@ -92,14 +92,14 @@ namespace arDotNet.Provider.Cad
                 DatabaseQuery reply = this.DatabaseManager.DatabaseConnection.OpenQuery(query.ToString());
                 while(reply.Read())
                 {
-                    bool bOk = false;
+                    bool isNull = false;
                     int valueKindId = 0;
-                    int objKindId = reply.FieldAsInteger("OBJECT_KIND_ID", out bOk);
-                    if (!bOk)
+                    int objKindId = reply.FieldAsInteger("OBJECT_KIND_ID", out isNull);
+                    if (!isNull)
                     {
-                        valueKindId = reply.FieldAsInteger("VALUE_KIND_ID", out bOk);
+                        valueKindId = reply.FieldAsInteger("VALUE_KIND_ID", out isNull);
                     }
-                    if (!bOk)
+                    if (!isNull)
                     {
                         relations.Add(new Tuple<int, int>(objKindId, valueKindId)); ;
                     }

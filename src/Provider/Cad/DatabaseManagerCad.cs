@@ -103,7 +103,7 @@ namespace arDotNet.Provider.Cad
 
             databaseStatus = new DatabaseStatus();
             databaseInformation = null;
-            ekpKatalogInformation = null;
+            ebkpKatalogInformation = null;
 
             dataCollectionCadObjectKind = null;
             dataCollectionCadAttributeId = null;
@@ -194,13 +194,13 @@ namespace arDotNet.Provider.Cad
         /// <summary>
         /// Created on first access and kept for the lifetime of the manager.
         /// </summary>
-        public EbkpKatalogInformation EkpKatalogInformation
+        public EbkpKatalogInformation EbkpKatalogInformation
         {
             get
             {
-                if (ekpKatalogInformation == null)
-                    ekpKatalogInformation = new EbkpKatalogInformation();
-                return ekpKatalogInformation;
+                if (ebkpKatalogInformation == null)
+                    ebkpKatalogInformation = new EbkpKatalogInformation();
+                return ebkpKatalogInformation;
             }
         }
         /// <summary>
@@ -954,7 +954,7 @@ namespace arDotNet.Provider.Cad
 
         DatabaseStatus databaseStatus;
         DatabaseInformation databaseInformation = null;
-        EbkpKatalogInformation ekpKatalogInformation = null;
+        EbkpKatalogInformation ebkpKatalogInformation = null;
 
         LanguageTree languageTree = null;
         LanguageInfoList languageInfoList;
