@@ -12,7 +12,7 @@ namespace arDotNet
 		public static LanguageMode Master = new LanguageMode(LanguageMode.eMode.Master, 0, 0, 99999);
 		public static LanguageMode Main = new LanguageMode(LanguageMode.eMode.Main, 1, 100000, 199999);
 		public static LanguageMode SystemRegion = new LanguageMode(LanguageMode.eMode.SystemRegion, 2, 200000, 299999);
-		public static LanguageMode UserRegion = new LanguageMode(LanguageMode.eMode.UserRegion, 3, 300000, 2147483647);
+		public static LanguageMode UserRegion = new LanguageMode(LanguageMode.eMode.UserRegion, 3, 300000, int.MaxValue);
 		
 		
 		#region Public methods

@@ -100,20 +100,20 @@ namespace arDotNet
 		{
 			normIdList = new List<int>();
 			
-			normIdList.Add(10);
-			normIdList.Add(8);
-			normIdList.Add(1);
-			normIdList.Add(9);
-			normIdList.Add(2);
-			normIdList.Add(3);
-			normIdList.Add(4);
-			normIdList.Add(5);
-			normIdList.Add(6);
-			normIdList.Add(7);
+			normIdList.Add((int)Norm.eNorm.EN152216);
+			normIdList.Add((int)Norm.eNorm.OENORM2011);
+			normIdList.Add((int)Norm.eNorm.OENORM);
+			normIdList.Add((int)Norm.eNorm.DIN2016);
+			normIdList.Add((int)Norm.eNorm.DIN);
+			normIdList.Add((int)Norm.eNorm.SIAD);
+			normIdList.Add((int)Norm.eNorm.SIAF);
+			normIdList.Add((int)Norm.eNorm.FRANCAIS);
+			normIdList.Add((int)Norm.eNorm.ENGLISH);
+			normIdList.Add((int)Norm.eNorm.POLISH);
 			
 			foreach (Norm n in normDictionary.Values)
 			{
-				if (n.Id != 0 && !normIdList.Contains(n.Id))
+				if (n.Id != (int)Norm.eNorm.NONE && !normIdList.Contains(n.Id))
 				{
 					normIdList.Add(n.Id);
 				}

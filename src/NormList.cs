@@ -6,7 +6,7 @@ using arDotNet.Provider.Cad;
 namespace arDotNet
 {
 	/// <summary>
-	/// The current norm, plus OENORM2011 when the current norm is 10, then NONE last.
+	/// The current norm, plus OENORM2011 when the current norm is EN152216, then NONE last.
 	/// </summary>
 	public class NormList: List<Norm>
 	{
@@ -16,7 +16,7 @@ namespace arDotNet
 			{
 				this.Add(databaseManagerCad.Norm);
 				
-				if (databaseManagerCad.Norm.Id == 10)
+				if (databaseManagerCad.Norm.Id == (int)Norm.eNorm.EN152216)
 				{
 					// Get returns null for missing norms, so the list can hold null entries.
 					this.Add(databaseManagerCad.NormDictionary.Get(Norm.eNorm.OENORM2011));

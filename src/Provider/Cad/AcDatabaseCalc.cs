@@ -1691,7 +1691,7 @@ namespace arDotNet.Provider.Cad
                     {
                         // Only translations with LanguageState 0 are accepted; the first language
                         // in list order that has one wins.
-                        if (translatedColl[0].LanguageState.Value == 0)
+                        if (translatedColl[0].LanguageState.Value == LanguageStates.Active)
                         {
                             translation = translatedColl[0].Value.Value;
                             ret = true;
@@ -2192,7 +2192,7 @@ namespace arDotNet.Provider.Cad
                 {
                     // Codes are deduplicated across norms in query order, and entries with State 1
                     // are hidden even though their code still counts as seen.
-                    if (elem.State.Value != 1)
+                    if (elem.State.Value != (int)eRoomUseStates.Hidden)
                         textList.Add(TrtMsg.TranslateText(elem.Text.Value));
                     codeList.Add(elem.Code.Value);
                 }
@@ -2202,7 +2202,7 @@ namespace arDotNet.Provider.Cad
         {
             DataCollectionRoomUse coll = DB.Get().NewDataCollectionRoomUse();
             coll.Select(code, DB.Get().NormList);
-            if (coll.Count > 0 && coll[0].State.Value != 1)
+            if (coll.Count > 0 && coll[0].State.Value != (int)eRoomUseStates.Hidden)
                 use = TrtMsg.TranslateText(coll[0].Text.Value);
             else
                 use = String.Empty;
@@ -2211,7 +2211,7 @@ namespace arDotNet.Provider.Cad
         {
             DataCollectionRoomCode coll = DB.Get().NewDataCollectionRoomCode();
             coll.Select(type, code, DB.Get().NormList);
-            if (coll.Count > 0 && coll[0].State.Value != 1)
+            if (coll.Count > 0 && coll[0].State.Value != (int)eRoomUseStates.Hidden)
                 text = TrtMsg.TranslateText(coll[0].Text.Value);
             else
                 text = String.Empty;
@@ -2226,7 +2226,7 @@ namespace arDotNet.Provider.Cad
             {
                 if (!collCodeList.Contains(elem.Code.Value))
                 {
-                    if (elem.State.Value != 1)
+                    if (elem.State.Value != (int)eRoomUseStates.Hidden)
                     {
                         codeList.Add(elem.Code.Value);
                         textList.Add(TrtMsg.TranslateText(elem.Text.Value));

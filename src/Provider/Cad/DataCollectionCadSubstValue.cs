@@ -366,7 +366,7 @@ public int GetValueList(int languageId, List<int> ignoreValueIdList, ref List<in
 		!ignoreValueIdList.Contains(substValue.ValueId.Value) && 
 		!deletedValueIdList.Contains(substValue.ValueId.Value))
 	{
-		if (substValue.LanguageState.Value == 1)
+		if (substValue.LanguageState.Value == LanguageStates.Deleted)
 		deletedValueIdList.Add(substValue.ValueId.Value);
 		else
 		{
