@@ -28,7 +28,7 @@ namespace arDotNet.Ifc4
 			{
 				// Setting the value from code re-runs UpdateControl, so the sub-options' enabled
 				// state follows the new choice.
-				userControlGroupBoxConnectType.SetValue((short)(value));
+				userControlGroupBoxConnectType.SetValue(value);
 				UpdateControl();
 			}
 		}

@@ -240,9 +240,7 @@ namespace arDotNet.Provider.Cad
 
       public void                   SetDbPreviewVersion (int version)
       {
-         double                     propValue = Convert.ToDouble (version);
-
-         DB.Get ().SetDbProperty ("PREVIEW_VERSION", propValue);
+         DB.Get ().SetDbProperty ("PREVIEW_VERSION", Convert.ToDouble (version));
       }
 
 
@@ -976,8 +974,7 @@ namespace arDotNet.Provider.Cad
 
             for (int index = 0; index < duplicateValueIdList.Count; ++index)
             {
-               string                     errorMessage = "Report/summary: duplicate substitution value \"" + duplicateValueList[index] + "\" (" + duplicateValueIdList[index] + ")";
-               errorMessageList.Add (errorMessage);
+               errorMessageList.Add ("Report/summary: duplicate substitution value \"" + duplicateValueList[index] + "\" (" + duplicateValueIdList[index] + ")");
             }
          }
       }
@@ -1008,8 +1005,7 @@ namespace arDotNet.Provider.Cad
                selCollection.SelectDependentRules (duplicateValueIdList);
                for (int index = 0; index < selCollection.Count; ++index)
                {
-                  string                     warningMessage = "Report/summary: substitution rule with duplicate value (" + selCollection[index].ValueId.Value + ", " + selCollection[index].ValueSubstId.Value + ")";
-                  warningMessageList.Add (warningMessage);
+                  warningMessageList.Add ("Report/summary: substitution rule with duplicate value (" + selCollection[index].ValueId.Value + ", " + selCollection[index].ValueSubstId.Value + ")");
                }
             }
          }
@@ -1388,7 +1384,7 @@ namespace arDotNet.Provider.Cad
          {
             // go through all substitution values of user language
             DataCollectionCadSubstValue selCollection = DB.Get ().NewDataCollectionCadSubstValue ();
-            selCollection.SelectValues (languageId, 0, false);
+            selCollection.SelectValues (languageId, LanguageStates.Active, false);
             foreach (DataObjectCadSubstValue substValueUser in selCollection)
             {
                // go through all language ancestors
@@ -1406,7 +1402,7 @@ namespace arDotNet.Provider.Cad
                {
                   // select all substitution values of all language ancestors to correct
                   DataCollectionCadSubstValue selCollectionAncestor = DB.Get ().NewDataCollectionCadSubstValue ();
-                  selCollectionAncestor.SelectValues (substValueUser.AttributeId.Value, ancestorLanguageId, 0, ignoreValueIdList, false);
+                  selCollectionAncestor.SelectValues (substValueUser.AttributeId.Value, ancestorLanguageId, LanguageStates.Active, ignoreValueIdList, false);
 
                   foreach (DataObjectCadSubstValue substValueParent in selCollectionAncestor)
                   {
@@ -1424,7 +1420,7 @@ namespace arDotNet.Provider.Cad
                            CorrectSubstitutionRules (transaction, substValueUser.ValueId.Value, substValueParent.ValueId.Value);
 
                            // declare user substitution value as substituted
-                           substValueUser.LanguageState.Value = 1;
+                           substValueUser.LanguageState.Value = LanguageStates.Deleted;
                            substValueUser.Save (transaction);
 
                            transaction.Commit ();

@@ -100,8 +100,7 @@ namespace arDotNet.Provider.Cad
             // end of the reserved block.
             string query = String.Format("SELECT get_new_limit('{0}' , {1} , {2} ) AS ID", this.TableName, rangeId, this.Step);
             DatabaseQuery reply = DatabaseManager.DatabaseConnection.OpenQuery(query);
-            bool recordCount = reply.Read();
-            if (recordCount)
+            if (reply.Read())
             {
                 bool isNull = false;
                 limit = reply.FieldAsInteger("ID",out isNull);
