@@ -1,4 +1,4 @@
--- Schema of the CAD tables of group a. Column names and types follow the data providers in
+-- Schema of the CAD tables. Column names and types follow the data providers in
 -- src/Provider/Cad.
 
 -- Inferred: table and column names (by analogy with RMI_CAD_OBJECT_KIND).
@@ -134,7 +134,7 @@ CREATE TABLE RMI_CAD_OBJECT_ATTR_TREE (
     VALUE varchar(8191) NOT NULL DEFAULT '',
     PRIMARY KEY (ID)
 );
--- Tables of group b: object formula, geometry, kind, kind relation, preview, relation, value,
+-- Further tables: object formula, geometry, kind, kind relation, preview, relation, value,
 -- option, picture, preview type, project, rule, rule parameter and storey.
 
 -- Table name and all columns inferred; mapped by both DataProviderCadObjectFormulaBase and DataProviderCadObjectFormula.
@@ -271,7 +271,7 @@ CREATE TABLE RMI_CAD_STOREY (
     CEILING_WIDTH double precision NOT NULL DEFAULT 0,
     PRIMARY KEY (STOREY_ID)
 );
--- Schema of the group c tables (PostgreSQL).
+-- Schema of the remaining tables (PostgreSQL).
 
 CREATE TABLE RMI_CAD_OBJECT (
     OBJECT_ID integer NOT NULL DEFAULT 0,

@@ -57,7 +57,7 @@ INSERT INTO RMI_CAD_ATTRIBUTE_VALUE (ATTRIBUTE_VALUE_ID, ATTRIBUTE_ID, OBJECT_KI
 INSERT INTO RMI_CAD_TYPE_ID (TYPE_ID, NAME, DESCRIPTION, OBJECT_KIND_ID) VALUES
     (0, '', '', 0);
 
--- Host jobs part 2: object and value kinds, their relations, wall materials, crafts and craft options (norm SIAD).
+-- Object and value kinds, their relations, wall materials, crafts and craft options (norm SIAD).
 INSERT INTO RMI_CAD_OBJECT_KIND (OBJECT_KIND_ID, NAME, DESCRIPTION, NORM_ID, LANGUAGE_ID) VALUES
     (10, 'wall', '', 0, 0),
     (10, 'Wand', '', 0, 1),
@@ -107,7 +107,7 @@ INSERT INTO RMI_CAD_OPTION (NORM_ID, CRAFT_ID, OBJECT_KIND_ID, VALUE_KIND_ID, VA
     (3, 2, 11, 100, 1, false),
     (3, 2, 12, 101, 1, true);
 
--- Host jobs part 3: a roof with material attributes, substitution values and rules, rules of kind 1, room uses and codes.
+-- A roof with material attributes, substitution values and rules, rules of kind 1, room uses and codes.
 INSERT INTO RMI_CAD_OBJECT_KIND (OBJECT_KIND_ID, NAME, DESCRIPTION, NORM_ID, LANGUAGE_ID) VALUES
     (14, 'roof', '', 0, 0);
 

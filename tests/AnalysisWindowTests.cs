@@ -12,7 +12,7 @@ using Xunit;
 namespace arDotNet.Tests
 {
     /// <summary>
-    /// The analysis windows as the CAD program fills them from the database (jobs U.6, U.7), through
+    /// The analysis windows as the CAD program fills them from the database, through
     /// the host stand-in's AnalysisWindows. The windows are shown modally; the Shown handler does the
     /// user's part and closes them.
     /// </summary>
@@ -22,7 +22,7 @@ namespace arDotNet.Tests
         public void CalcStructureShowsTheObjectTreeAndHighlightsTheChosenFormulas()
         {
             AcDatabaseCalc calc = TestDatabase.Calc;
-            TestModel model = TestDatabase.NewModel("U6");
+            TestModel model = TestDatabase.NewModel("CALC-STRUCT");
             int wallId = calc.AddObject("W1", 100, 0, 10, 0, "", "Wand 1", model.StoreyId, 0);
             int windowId = calc.AddObject("W1.F1", 200, 0, 11, 0, "", "Fenster 1", model.StoreyId, wallId);
             int valueId = calc.AddObjectValue(wallId, 100, 1, 12.5);
@@ -76,7 +76,7 @@ namespace arDotNet.Tests
         public void CalcModificationListsTheStoredModifications()
         {
             AcDatabaseCalc calc = TestDatabase.Calc;
-            TestModel model = TestDatabase.NewModel("U7");
+            TestModel model = TestDatabase.NewModel("CALC-MOD");
             int first = 0, second = 0;
             calc.SaveModification(model.ProjectId, model.VariantId, ref first, "W1", 2, new byte[] { 1, 2 });
             calc.SaveModification(model.ProjectId, model.VariantId, ref second, "D1", 3, new byte[] { 3 });

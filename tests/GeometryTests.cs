@@ -6,7 +6,7 @@ using Xunit;
 namespace arDotNet.Tests
 {
     /// <summary>
-    /// B.24 3D geometry: the geometry of formula rows, read per object (and its children), and the
+    /// 3D geometry: the geometry of formula rows, read per object (and its children), and the
     /// geometry stored per object value.
     /// </summary>
     public class GeometryTests

@@ -5,7 +5,7 @@ using Xunit;
 namespace arDotNet.Tests
 {
     /// <summary>
-    /// B.22 IFC GUID to CAD id mapping and B.23 GUID per project, variant and mask.
+    /// IFC GUID to CAD id mapping and GUID per project, variant and mask.
     /// </summary>
     public class GuidMappingTests
     {

@@ -8,7 +8,7 @@ using Xunit;
 namespace arDotNet.Tests
 {
     /// <summary>
-    /// B.21 language-range preparation and consistency check of substitution values and rules. Each
+    /// Language-range preparation and consistency check of substitution values and rules. Each
     /// test writes its own rows (user range 300000+, user languages 100+) with ids no other test uses.
     /// </summary>
     public class LanguageRangeTests

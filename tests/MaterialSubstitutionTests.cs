@@ -5,7 +5,7 @@ using Xunit;
 namespace arDotNet.Tests
 {
     /// <summary>
-    /// B.20 material substitution. The seed replaces "Backstein" (1) by "Mauerwerk Backstein" (1),
+    /// Material substitution. The seed replaces "Backstein" (1) by "Mauerwerk Backstein" (1),
     /// "Backsteinmauerwerk" (10), and "Biberschwanz" (10) by "Tonziegel" (1); roofs (kind 14) carry
     /// the material attributes.
     /// </summary>

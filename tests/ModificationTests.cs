@@ -7,7 +7,7 @@ using Xunit;
 namespace arDotNet.Tests
 {
     /// <summary>
-    /// B.25 stored CAD modifications.
+    /// Stored CAD modifications.
     /// </summary>
     public class ModificationTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 namespace arDotNet.Tests
 {
     /// <summary>
-    /// B.27 room use and room codes of the active norm (SIA, 3) and the neutral norm (0): the active
+    /// Room use and room codes of the active norm (SIA, 3) and the neutral norm (0): the active
     /// norm's row of a code wins, hidden rows (state 1) are left out, texts are translated.
     /// </summary>
     public class RoomUseTests

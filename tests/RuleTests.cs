@@ -5,7 +5,7 @@ using Xunit;
 namespace arDotNet.Tests
 {
     /// <summary>
-    /// B.26 rules lookup: each rule comes from the first language of the chain (de-CH: 100, 10, 1, 0)
+    /// Rules lookup: each rule comes from the first language of the chain (de-CH: 100, 10, 1, 0)
     /// that defines it, with that language's parameters.
     /// </summary>
     public class RuleTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace arDotNet.Tests
 {
     /// <summary>
-    /// The settings dialogs as the CAD program uses them (jobs U.3 to U.5): set the properties, show
+    /// The settings dialogs as the CAD program uses them: set the properties, show
     /// the dialog, change a few values in its panels, press OK and read the properties back. The
     /// dialogs are shown modally; the Shown handler does the user's part and presses OK.
     /// </summary>

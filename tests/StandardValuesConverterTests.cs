@@ -5,7 +5,7 @@ using Xunit;
 namespace arDotNet.Tests
 {
     /// <summary>
-    /// U.2: the standard-values converter copies the ar_* tables from the legacy database (DSN-AR,
+    /// The standard-values converter copies the ar_* tables from the legacy database (DSN-AR,
     /// sql/standard-values.sql + sql/legacy-seed.sql) into the program's database (here ar_test).
     /// </summary>
     public class StandardValuesConverterTests

@@ -13,7 +13,7 @@ using Xunit;
 namespace arDotNet.Tests
 {
     /// <summary>
-    /// U.1: the standard-values editor on the test database. The dialog is shown modally as the CAD
+    /// The standard-values editor on the test database. The dialog is shown modally as the CAD
     /// program shows it; once it is shown, the user's part presses the buttons on the left and edits
     /// the grids on the right, which store their rows themselves. Message boxes are read and closed
     /// from a timer.
