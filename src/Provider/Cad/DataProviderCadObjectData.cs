@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using DbInterfaceDotNet;
 using DbInterfaceDotNet.Provider;
 
@@ -24,9 +23,7 @@ namespace arDotNet.Provider.Cad
         /// </summary>
         public void DeleteByObjectIdList(Transaction transaction, List<int> objectIdList)
         {
-            if (objectIdList.Count > 0)
-                this.Delete(transaction, string.Format("({0} IN ({1}))", this.ObjectId.FullName, string.Join(", ", Enumerable.Repeat("?", objectIdList.Count))),
-                    objectIdList.Cast<object>().ToArray());
+            DeleteByIdList(transaction, this.ObjectId, objectIdList);
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using DbInterfaceDotNet;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet.Provider;
@@ -48,9 +47,7 @@ namespace arDotNet.Provider.Cad
             {
                 objectValueIdList.Add(dataObjectCadObjectValue.ObjectValueId.Value);
             }
-            if (objectValueIdList.Count > 0)
-                this.Delete(transaction, string.Format("({0} IN ({1}))", this.ObjectValueId.FullName, string.Join(", ", Enumerable.Repeat("?", objectValueIdList.Count))),
-                    objectValueIdList.Cast<object>().ToArray());
+            DeleteByIdList(transaction, this.ObjectValueId, objectValueIdList);
         }
     }
 }

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Linq;
 using DbInterfaceDotNet.Layer;
 using DbInterfaceDotNet;
 using DbInterfaceDotNet.Provider;
@@ -55,6 +57,17 @@ namespace arDotNet.Provider.Cad
         public DatabaseManagerCad DatabaseManagerCad
         {
             get { return (DatabaseManagerCad)DatabaseManager; }
+        }
+
+        /// <summary>
+        /// Deletes the rows whose field holds one of the ids, each bound as a parameter; an empty
+        /// list deletes nothing.
+        /// </summary>
+        protected void DeleteByIdList(Transaction transaction, DefinitionFieldInteger field, List<int> idList)
+        {
+            if (idList.Count > 0)
+                this.Delete(transaction, string.Format("({0} IN ({1}))", field.FullName, string.Join(", ", Enumerable.Repeat("?", idList.Count))),
+                    idList.Cast<object>().ToArray());
         }
 
         /// <summary>
