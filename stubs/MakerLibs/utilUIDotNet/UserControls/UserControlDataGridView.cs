@@ -313,10 +313,8 @@ namespace utilUIDotNet.UserControls
         // Leaving the control commits the row being edited and writes it.
         protected override void OnLeave(EventArgs e)
         {
-            if (gridView.IsCurrentCellInEditMode) gridView.EndEdit();
-            if (BindingManager != null) BindingManager.EndCurrentEdit();
             base.OnLeave(e);
-            SaveChanges();
+            EndEditAndSave();
         }
 
         // So does closing the form the control is on.
@@ -330,6 +328,11 @@ namespace utilUIDotNet.UserControls
         }
 
         void Form_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            EndEditAndSave();
+        }
+
+        void EndEditAndSave()
         {
             if (gridView.IsCurrentCellInEditMode) gridView.EndEdit();
             if (BindingManager != null) BindingManager.EndCurrentEdit();
